@@ -1,0 +1,5 @@
+namespace CynoTo;
+
+public partial class Resource
+{
+}

@@ -1,0 +1,25 @@
+using CynoTo.Models.Request;
+using CynoTo.Util;
+using CynoTo.ViewModels.Request;
+using System.Web;
+
+namespace CynoTo.View.Request;
+
+[QueryProperty("idRequest", "idRequest")]
+public partial class HistoricDetailsView : ContentPage
+{
+    private HistoricDetailsViewModel viewModel;
+
+    public HistoricDetailsView(HistoricDetailsViewModel vm)
+    {
+        InitializeComponent();
+        BindingContext = viewModel = vm;
+
+        Task.Run(() => vm.LoadData());
+    }
+
+    protected async override void OnNavigatedTo(NavigatedToEventArgs args)
+    {
+        base.OnNavigatedTo(args);
+    }
+}

@@ -1,11 +1,9 @@
 using CommunityToolkit.Mvvm.Messaging;
 using CynoTo.Helpers;
 using CynoTo.Models.Configuration;
-using CynoTo.Models.Home;
 using CynoTo.Models.Request;
 using CynoTo.Models.User;
 using CynoTo.Strings;
-using CynoTo.View.Base;
 using CynoTo.View.Home;
 using CynoTo.View.Login;
 using CynoTo.ViewModel;

@@ -5,7 +5,7 @@ using System;
 using System.Threading.Tasks;
 
 // Class that implements a safety wrapper around HybridWebView
-namespace CynoTo.Controls
+namespace CynoTo.HybridControls
 {
     public class SafeHybridWebView : HybridWebView.HybridWebView
     {

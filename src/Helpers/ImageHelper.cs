@@ -12,7 +12,7 @@ namespace CynoTo.Helpers
 
         public static ImageSource GetImageSourceFromResource(string imageName)
         {
-            return ImageSource.FromResource(imageName, null);
+            return ImageSource.FromResource(imageName);
         }
 
         public static ImageSource GetImageSourceFromFile(string imageName)

@@ -4,13 +4,19 @@ namespace CynoTo.Helpers
 {
     public class PermissionHelper
     {
+        // Permission calls go through these, which ask MAUI's Permissions; a host that has no
+        // platform permissions (the phone stand-in) answers them instead.
+        public static Func<Type, Task<PermissionStatus>> CheckStatus = t => ((Permissions.BasePermission)Activator.CreateInstance(t)).CheckStatusAsync();
+        public static Func<Type, Task<PermissionStatus>> Request = t => ((Permissions.BasePermission)Activator.CreateInstance(t)).RequestAsync();
+        public static Func<Type, bool> ShouldShowRationale = t => ((Permissions.BasePermission)Activator.CreateInstance(t)).ShouldShowRationale();
+
         /// <summary>
         /// Returns immediately if already granted; on iOS a denial is final, so the user is told
         /// and no new request is made.
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestLocationPermission()
         {
-            var status = await Permissions.CheckStatusAsync<Permissions.LocationWhenInUse>();
+            var status = await CheckStatus(typeof(Permissions.LocationWhenInUse));
 
             if (status == PermissionStatus.Granted)
                 return status;
@@ -25,12 +31,12 @@ namespace CynoTo.Helpers
 
             // Explains the reason before requesting when the platform says a rationale should be
             // shown.
-            if (Permissions.ShouldShowRationale<Permissions.LocationWhenInUse>())
+            if (ShouldShowRationale(typeof(Permissions.LocationWhenInUse)))
             {
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.AskingLocationPermission, AlertStrings.DisplayOkButton);
             }
 
-            status = await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
+            status = await Request(typeof(Permissions.LocationWhenInUse));
             return status;
         }
 
@@ -40,7 +46,7 @@ namespace CynoTo.Helpers
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestNotificationPermission()
         {
-            var status = await Permissions.CheckStatusAsync<Permissions.PostNotifications>();
+            var status = await CheckStatus(typeof(Permissions.PostNotifications));
 
             if (status == PermissionStatus.Granted)
                 return status;
@@ -51,12 +57,12 @@ namespace CynoTo.Helpers
                 return status;
             }
 
-            if (Permissions.ShouldShowRationale<Permissions.PostNotifications>())
+            if (ShouldShowRationale(typeof(Permissions.PostNotifications)))
             {
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.AskingLocationPermission, AlertStrings.DisplayOkButton);
             }
 
-            status = await Permissions.RequestAsync<Permissions.PostNotifications>();
+            status = await Request(typeof(Permissions.PostNotifications));
             return status;
         }
 
@@ -65,7 +71,7 @@ namespace CynoTo.Helpers
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestLocationAlwaysPermission()
         {
-            var status = await Permissions.CheckStatusAsync<Permissions.LocationAlways>();
+            var status = await CheckStatus(typeof(Permissions.LocationAlways));
 
             if (status == PermissionStatus.Granted)
                 return status;
@@ -76,12 +82,12 @@ namespace CynoTo.Helpers
                 return status;
             }
 
-            if (Permissions.ShouldShowRationale<Permissions.LocationWhenInUse>())
+            if (ShouldShowRationale(typeof(Permissions.LocationWhenInUse)))
             {
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.AskingLocationPermission, AlertStrings.DisplayOkButton);
             }
 
-            status = await Permissions.RequestAsync<Permissions.LocationAlways>();
+            status = await Request(typeof(Permissions.LocationAlways));
             return status;
         }
 
@@ -90,7 +96,7 @@ namespace CynoTo.Helpers
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestCameraPermission()
         {
-            var status = await Permissions.CheckStatusAsync<Permissions.Camera>();
+            var status = await CheckStatus(typeof(Permissions.Camera));
 
             if (status == PermissionStatus.Granted)
                 return status;
@@ -101,12 +107,12 @@ namespace CynoTo.Helpers
                 return status;
             }
 
-            if (Permissions.ShouldShowRationale<Permissions.Camera>())
+            if (ShouldShowRationale(typeof(Permissions.Camera)))
             {
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.AskingCameraPermission, AlertStrings.DisplayOkButton);
             }
 
-            status = await Permissions.RequestAsync<Permissions.Camera>();
+            status = await Request(typeof(Permissions.Camera));
             return status;
         }
 
@@ -115,7 +121,7 @@ namespace CynoTo.Helpers
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestPermissionPhone()
         {
-            var status = await Permissions.CheckStatusAsync<Permissions.Phone>();
+            var status = await CheckStatus(typeof(Permissions.Phone));
 
             if (status == PermissionStatus.Granted)
                 return status;
@@ -126,12 +132,12 @@ namespace CynoTo.Helpers
                 return status;
             }
 
-            if (Permissions.ShouldShowRationale<Permissions.Phone>())
+            if (ShouldShowRationale(typeof(Permissions.Phone)))
             {
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.DisplayPhonePermission, AlertStrings.DisplayOkButton);
             }
 
-            status = await Permissions.RequestAsync<Permissions.Phone>();
+            status = await Request(typeof(Permissions.Phone));
             return status;
         }
 
@@ -141,7 +147,7 @@ namespace CynoTo.Helpers
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestStoragePermission()
         {
-            var status = await Permissions.CheckStatusAsync<Permissions.StorageWrite>();
+            var status = await CheckStatus(typeof(Permissions.StorageWrite));
 
             if (status == PermissionStatus.Granted)
                 return status;
@@ -152,12 +158,12 @@ namespace CynoTo.Helpers
                 return status;
             }
 
-            if (Permissions.ShouldShowRationale<Permissions.StorageWrite>())
+            if (ShouldShowRationale(typeof(Permissions.StorageWrite)))
             {
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.DisplayPhonePermission, AlertStrings.DisplayOkButton);
             }
 
-            status = await Permissions.RequestAsync<Permissions.StorageWrite>();
+            status = await Request(typeof(Permissions.StorageWrite));
             return status;
         }
     }

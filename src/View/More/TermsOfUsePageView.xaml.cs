@@ -1,4 +1,3 @@
-using CynoTo.Firebase.Analytics.Services;
 using CynoTo.Services;
 using CynoTo.ViewModels.More;
 

@@ -1,5 +1,4 @@
 using CynoTo.Models.Request;
-using CynoTo.Util;
 using CynoTo.ViewModels.Request;
 using System.Web;
 

@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Behaviors;
 using CynoTo.View.CustonViews;
-using CynoTo.View.Template;
 using CynoTo.ViewModel.Request;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;

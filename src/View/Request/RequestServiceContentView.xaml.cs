@@ -10,9 +10,11 @@ using CommunityToolkit.Maui.Alerts;
 using CynoTo.Strings.Request;
 using CynoTo.ViewModel.Request;
 
+#if ANDROID
 using Android.Webkit;
 using CynoTo.Platforms.Android;
-using CynoTo.Controls;
+#endif
+using CynoTo.HybridControls;
 
 namespace CynoTo.View.Request;
 
@@ -86,6 +88,7 @@ public partial class RequestServiceContentView : ContentPage
     {
         base.OnHandlerChanged();
 
+#if ANDROID
         if (webView?.IsWebViewReady ?? false)
         {
             if (webView.Handler?.PlatformView is Android.Webkit.WebView platformWebView)
@@ -96,5 +99,6 @@ public partial class RequestServiceContentView : ContentPage
                 platformWebView.Settings.SetSupportMultipleWindows(false);
             }
         }
+#endif
     }
 }

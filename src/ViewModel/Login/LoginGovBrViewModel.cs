@@ -2,7 +2,6 @@ using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CynoTo.Helpers;
 using CynoTo.Models.User;
-using CynoTo.Services.Shared;
 using CynoTo.Services.User;
 using CynoTo.Strings;
 using CynoTo.View.Login;

@@ -7,7 +7,6 @@ using CynoTo.Services.Address;
 using CynoTo.Strings;
 using CynoTo.View.Popups;
 using CynoTo.ViewModels;
-using CynoTo.ViewModels.Popup;
 using System.Collections.ObjectModel;
 
 namespace CynoTo.ViewModel.Popup;

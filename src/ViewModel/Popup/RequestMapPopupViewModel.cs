@@ -4,7 +4,6 @@ using CynoTo.Services.Address;
 using CynoTo.Strings;
 using CynoTo.View.Popups;
 using CynoTo.ViewModels;
-using CynoTo.ViewModels.Popup;
 
 namespace CynoTo.ViewModel.Popup;
 

@@ -1,7 +1,6 @@
 using CynoTo.Helpers;
 using CynoTo.Models.Request;
 using CynoTo.Models.User;
-using CynoTo.Services.File;
 using CynoTo.Services.User;
 using CynoTo.Services.Requests;
 using CynoTo.Strings;
@@ -10,7 +9,6 @@ using CynoTo.View.Popups;
 using CynoTo.View.Request;
 using CynoTo.ViewModels;
 using CynoTo.ViewModels.Login;
-using CynoTo.ViewModels.Popup;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Net;

@@ -14,9 +14,7 @@ using Newtonsoft.Json;
 using CynoTo.Models.User;
 using Controls.UserDialogs.Maui;
 using CynoTo.Strings;
-using CynoTo.Services.Occurrence;
 using CynoTo.Models.Request;
-using CynoTo.Models.Category;
 
 namespace CynoTo.ViewModels.More
 {

@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using CynoTo.Constants;
 using CynoTo.Enum;
 using CynoTo.Helpers;
 using CynoTo.Models.More;

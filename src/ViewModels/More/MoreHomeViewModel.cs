@@ -2,7 +2,6 @@ using CommunityToolkit.Maui.Layouts;
 using CynoTo.Enum;
 using CynoTo.Helpers;
 using CynoTo.Models.More;
-using CynoTo.Services.Home;
 using CynoTo.Services.More;
 using CynoTo.Strings;
 using Microsoft.Extensions.Configuration;

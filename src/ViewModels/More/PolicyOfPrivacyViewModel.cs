@@ -1,4 +1,3 @@
-using CynoTo.Constants;
 using CynoTo.Helpers;
 using CynoTo.Services.More;
 using CynoTo.Strings;

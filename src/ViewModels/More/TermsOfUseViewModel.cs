@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using CynoTo.Constants;
 using CynoTo.Helpers;
 using CynoTo.Services.More;
 using CynoTo.Strings;

@@ -2,14 +2,10 @@ using AlohaKit;
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using CynoTo.Core;
 using CynoTo.Models;
 using CynoTo.Models.Address;
-using CynoTo.Models.Field;
-using CynoTo.View.Component;
 using CynoTo.View.Popups;
 using Microsoft.Maui.Storage;
-using static CynoTo.Models.Refer.ReferModel;
 
 namespace CynoTo.ViewModels.Popups
 {

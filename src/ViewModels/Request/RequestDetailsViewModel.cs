@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CynoTo.Services.Requests;
-using CynoTo.Models.Attachment;
 using CynoTo.Models.Request;
 using CynoTo.Strings;
 using Microsoft.Extensions.Configuration;
@@ -14,7 +13,6 @@ using Microsoft.Maui.Networking;
 using Microsoft.Maui.Storage;
 using CommunityToolkit.Maui.Core.Extensions;
 using CynoTo.Models.User;
-using CynoTo.Models.ListModel;
 using CynoTo.Helpers;
 using Controls.UserDialogs.Maui;
 

@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Maui.Core;
-using CynoTo.Extensions;
 using CynoTo.Strings.Request;
 using CynoTo.View.CustonViews;
 using CynoTo.ViewModels.Request;
@@ -10,7 +9,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Maui.Layouts;
 using UICoreExpenseSmartApp.Strings;
 using UICoreExpenseSmartApp.Util;
-using CynoTo.Util;
 using LayoutOptions = Microsoft.Maui.Controls.LayoutOptions;
 using Colors = Microsoft.Maui.Graphics.Colors;
 

@@ -1,0 +1,20 @@
+using System.Globalization;
+
+namespace CynoTo.Converters
+{
+    /// <summary>
+    /// Negates a bool (App.xaml key "BoolReverseConverter").
+    /// </summary>
+    public class BoolReverseConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is not true;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CynoTo.Converters
+{
+    /// <summary>
+    /// The name IntelligentOpeningPageView uses for BoolReverseConverter.
+    /// </summary>
+    public class NegateBooleanConverter : BoolReverseConverter
+    {
+    }
+}

@@ -1,0 +1,104 @@
+namespace CynoTo.Strings.Login {
+    /// <summary>
+    ///   Uma classe de recurso fortemente tipada, para pesquisar cadeias de caracteres localizadas etc.
+    /// </summary>
+    // Essa classe foi gerada automaticamente pela classe StronglyTypedResourceBuilder
+    // através de uma ferramenta como ResGen ou Visual Studio.
+    // Para adicionar ou remover um associado, modifique o arquivo .ResX e execute ResGen
+    // novamente com a opção /str ou recrie o projeto do VS.
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class RecoverPasswordStrings {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal RecoverPasswordStrings() {
+        }
+        
+        /// <summary>
+        ///   Retorna a instância de ResourceManager armazenada em cache usada por essa classe.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("CynoTo.Strings.Login.RecoverPasswordStrings", typeof(RecoverPasswordStrings).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Substitui a propriedade CurrentUICulture do thread atual para todas as
+        ///   pesquisas de recursos que usam essa classe de recurso fortemente tipado.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   Pesquisa uma cadeia de caracteres localizada semelhante a Envia uma nova senha para o seu e-mail.
+        /// </summary>
+        internal static string ButtonSendAcessibilityHelpStrings {
+            get {
+                return ResourceManager.GetString("ButtonSendAcessibilityHelpStrings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Pesquisa uma cadeia de caracteres localizada semelhante a Enviar.
+        /// </summary>
+        internal static string ButtonSendAcessibilityNameStrings {
+            get {
+                return ResourceManager.GetString("ButtonSendAcessibilityNameStrings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Pesquisa uma cadeia de caracteres localizada semelhante a Enviar.
+        /// </summary>
+        internal static string ButtonSendStrings {
+            get {
+                return ResourceManager.GetString("ButtonSendStrings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Pesquisa uma cadeia de caracteres localizada semelhante a E-mail.
+        /// </summary>
+        internal static string EntryEmailStrings {
+            get {
+                return ResourceManager.GetString("EntryEmailStrings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Pesquisa uma cadeia de caracteres localizada semelhante a Informe o e-mail cadastrado para receber uma nova senha..
+        /// </summary>
+        internal static string LabelTipsStrings {
+            get {
+                return ResourceManager.GetString("LabelTipsStrings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Pesquisa uma cadeia de caracteres localizada semelhante a Recuperar senha.
+        /// </summary>
+        internal static string LabelTitleStrings {
+            get {
+                return ResourceManager.GetString("LabelTitleStrings", resourceCulture);
+            }
+        }
+    }
+}

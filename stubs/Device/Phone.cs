@@ -273,6 +273,19 @@ public sealed class Phone : IDisposable
         }
     });
 
+    /// <summary>Swipes the first carousel on screen to its next item (<paramref name="left"/>) or back.</summary>
+    public void Swipe(bool left = true) => Act(top =>
+    {
+        Touchable(top);
+        var carousel = top.Lines.Select(l => (l.Target as ScreenWalker.ListRow)?.List).OfType<CarouselView>().FirstOrDefault()
+            ?? throw new PhoneException("nothing to swipe on screen");
+        var count = carousel.ItemsSource?.Cast<object>().Count() ?? 0;
+        var position = Math.Clamp(carousel.Position + (left ? 1 : -1), 0, Math.Max(count - 1, 0));
+        if (position == carousel.Position)
+            throw new PhoneException("the carousel is at its end");
+        carousel.Position = position;
+    });
+
     /// <summary>Answers the alert or dialog on top with the button whose text is (or contains) <paramref name="button"/>; "ok"/"cancel" name its accept/cancel button.</summary>
     public void Answer(string button) => Act(top =>
     {
@@ -334,6 +347,7 @@ public sealed class Phone : IDisposable
             case "enter": Enter(rest); break;
             case "pick": var (picker, item) = Pair(); Pick(picker, item); break;
             case "check": Check(rest); break;
+            case "swipe": Swipe(!rest.Equals("right", StringComparison.OrdinalIgnoreCase)); break;
             case "answer": Answer(rest); break;
             case "back": Back(); break;
             case "wait":
@@ -342,7 +356,7 @@ public sealed class Phone : IDisposable
                 break;
             case "screen" or "": break;
             case "quit": return null;
-            default: throw new PhoneException($"unknown command \"{verb}\": tap, type, enter, pick, check, answer, back, screen, wait, quit");
+            default: throw new PhoneException($"unknown command \"{verb}\": tap, type, enter, pick, check, swipe, answer, back, screen, wait, quit");
         }
         return Screen();
     }

@@ -254,6 +254,8 @@ static class ScreenWalker
     static string TextOf(Label label)
     {
         var text = label.FormattedText != null ? string.Concat(label.FormattedText.Spans.Select(s => s.Text)) : label.Text;
+        if (label.TextType == TextType.Html && text != null)
+            text = Regex.Replace(System.Net.WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]+>", " ")), "\\s+", " ").Trim();
         return Blank(text);
     }
 

@@ -46,7 +46,12 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
     void Enqueue(Action work)
     {
         Interlocked.Increment(ref busy);
-        queue.Add(work);
+        try { queue.Add(work); }
+        catch (InvalidOperationException)
+        {
+            // The phone is off: work arriving late (a timer, an awaited call) is dropped.
+            Interlocked.Decrement(ref busy);
+        }
     }
 
     /// <summary>Runs <paramref name="work"/> on the UI thread and waits for it (not for what it starts).</summary>

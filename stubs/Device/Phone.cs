@@ -194,7 +194,7 @@ public sealed class Phone : IDisposable
     /// <summary>Taps the first visible button, tappable thing or list row whose text contains <paramref name="text"/>.</summary>
     public void Tap(string text) => Act(top => ScreenWalker.Tap(Find(top, text, LineKind.Button, LineKind.Tap, LineKind.Item, LineKind.Check)));
 
-    /// <summary>Types <paramref name="text"/> into the entry, editor or search bar whose placeholder or label contains <paramref name="field"/>.</summary>
+    /// <summary>Types <paramref name="text"/> (in place of what is there) into the entry, editor, search bar or web form field whose placeholder or label contains <paramref name="field"/>.</summary>
     public void Type(string field, string text) => Act(top =>
     {
         switch (Field(top, field, LineKind.Input).Target)
@@ -202,7 +202,12 @@ public sealed class Phone : IDisposable
             case InputView { IsEnabled: false } or InputView { IsReadOnly: true }:
                 throw new PhoneException($"\"{field}\" can't be typed in");
             case InputView input:
-                input.Text = text;
+                // Key by key, as a keyboard types: the field's behaviors see each keystroke, and
+                // MaxLength drops what goes past it.
+                input.Text = "";
+                foreach (var key in text)
+                    if (input.MaxLength < 0 || (input.Text ?? "").Length < input.MaxLength)
+                        input.Text = (input.Text ?? "") + key;
                 break;
             case HybridFormField webField:
                 webField.Value = text;

@@ -106,7 +106,7 @@ static class ScreenWalker
 
         switch (element)
         {
-            case Label label when label.Parent is Layout layout && layout.Children.Any(c => c is CheckBox or Switch):
+            case Label label when label.Parent is Layout layout && layout.Children.Any(c => c is CheckBox or Switch && Caption((View)c) == label):
                 return; // a checkbox's or switch's caption, shown on the control's line
             case Label label:
                 var text = TextOf(label);
@@ -131,10 +131,10 @@ static class ScreenWalker
                 lines.Add(new ScreenLine(LineKind.Picker, picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "(none)", depth, picker, Blank(picker.Title) ?? NearbyText(picker, lines)));
                 return;
             case CheckBox checkBox:
-                lines.Add(new ScreenLine(LineKind.Check, (checkBox.IsChecked ? "[x] " : "[ ] ") + SiblingText(checkBox), depth, checkBox, SiblingText(checkBox)));
+                lines.Add(new ScreenLine(LineKind.Check, (checkBox.IsChecked ? "[x] " : "[ ] ") + CaptionText(checkBox), depth, checkBox, CaptionText(checkBox)));
                 return;
             case Switch toggle:
-                lines.Add(new ScreenLine(LineKind.Check, (toggle.IsToggled ? "[on] " : "[off] ") + SiblingText(toggle), depth, toggle, SiblingText(toggle)));
+                lines.Add(new ScreenLine(LineKind.Check, (toggle.IsToggled ? "[on] " : "[off] ") + CaptionText(toggle), depth, toggle, CaptionText(toggle)));
                 return;
             case RadioButton radio:
                 var radioText = radio.Content as string ?? (radio.Content is View content ? Texts(content) : null) ?? radio.Value?.ToString();
@@ -278,15 +278,20 @@ static class ScreenWalker
 
     static string Disabled(string text, VisualElement element) => element.IsEnabled ? text : text + " (disabled)";
 
-    /// <summary>The label just above an input without a placeholder.</summary>
-    static string NearbyText(Element input, List<ScreenLine> lines) =>
-        lines.LastOrDefault()?.Kind == LineKind.Text ? lines.Last().Text : SiblingText(input);
+    /// <summary>The label just above an input without a placeholder, else the one beside it.</summary>
+    static string NearbyText(View input, List<ScreenLine> lines) =>
+        lines.LastOrDefault()?.Kind == LineKind.Text ? lines.Last().Text : CaptionText(input);
 
-    /// <summary>The labels beside a control in its layout, as a checkbox's caption.</summary>
-    static string SiblingText(Element control) =>
-        control.Parent is Layout layout
-            ? Blank(string.Join(" ", layout.Children.OfType<Label>().Where(l => l.IsVisible).Select(TextOf).Where(t => t != null)))
-            : null;
+    /// <summary>The label next to a control in its layout (after it, else before it), as a checkbox's caption.</summary>
+    static Label Caption(View control)
+    {
+        if (control.Parent is not Layout layout)
+            return null;
+        var index = layout.Children.IndexOf(control);
+        return (index + 1 < layout.Count ? layout.Children[index + 1] as Label : null) ?? (index > 0 ? layout.Children[index - 1] as Label : null);
+    }
+
+    static string CaptionText(View control) => Caption(control) is { IsVisible: true } label ? TextOf(label) : null;
 
     /// <summary>The page's text without its tags (and without its form, whose fields show apart).</summary>
     static string WebText(WebView web, bool withoutForm) => web.Source switch

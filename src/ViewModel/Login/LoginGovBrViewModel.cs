@@ -23,6 +23,9 @@ namespace CynoTo.ViewModel.Login
         [ObservableProperty]
         private IConfiguration config;
 
+        [ObservableProperty]
+        private bool isVisibleButton = true;
+
         string cpf = string.Empty;
         string password = string.Empty;
         #endregion

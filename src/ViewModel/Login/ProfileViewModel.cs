@@ -396,10 +396,9 @@ public partial class ProfileViewModel : BaseViewModel
     {
         if (!await IsValid(3))
             return;
-        // backUpValue is the same list reference, not a copy. The else branch edits the first
-        // entry in place, so on failure the restored list still holds the new area code and
-        // number.
-        var backUpValue = user.PhoneNumbers;
+        // backUpValue is a copy, because the else branch edits the first entry in place; on
+        // failure the restored list holds the old area code and number.
+        var backUpValue = user.PhoneNumbers?.Select(p => new PhoneNumberModel() { Id = p.Id, AreaCode = p.AreaCode, PhoneNumber = p.PhoneNumber }).ToList();
         if (user.PhoneNumbers == null || user.PhoneNumbers.Count() == 0)
         {
             user.PhoneNumbers = new List<PhoneNumberModel>()

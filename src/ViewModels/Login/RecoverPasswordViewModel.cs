@@ -61,11 +61,11 @@ public partial class RecoverPasswordViewModel : BaseViewModel
 
         Validator = new List<FieldValidator>()
         {
-            new FieldValidator(){Id=1,IsValid=false,ErrorMenssage=ValidatorMessages.InvalidEmail}
+            new FieldValidator(){Id=1,IsValid=false,ErrorMenssage=Strings.Helper.ValidatorStrings.InvalidEmail}
 
         };
 
-        config = config;
+        config = configuration;
     }
 
     #region Method

@@ -1,5 +1,7 @@
+using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.Messaging;
 using CynoTo.Helpers;
+using CynoTo.Models.Alert;
 using CynoTo.Models.Configuration;
 using CynoTo.Models.Request;
 using CynoTo.Models.User;
@@ -17,7 +19,10 @@ using Newtonsoft.Json;
 using Controls.UserDialogs.Maui;
 using System.Diagnostics;
 using Microsoft.Maui.Networking;
+using CynoTo.Services.Alert;
 using CynoTo.Services.User;
+using CynoTo.View.Popups;
+using CynoTo.ViewModel.Popup;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Storage;
 
@@ -65,17 +70,26 @@ public partial class App : Application
     protected override void OnStart() 
     {
         base.OnStart();
+        HomeWelcomePopupViewModel.MarkAppOpenedOrResumed();
         InitAsync().ContinueWith(t =>
         {
-            MainThread.BeginInvokeOnMainThread(() =>
+            MainThread.BeginInvokeOnMainThread(async () =>
             {
+                // The server's alert shows once a session unless the user chose not to see it again.
+                if (t.IsCompletedSuccessfully && t.Result.ShowAlert && !HomeWelcomePopupViewModel.ShouldSkipAlertPopup()
+                    && !HomeWelcomePopupViewModel.WasPopupShownThisSession() && HomeWelcomePopupViewModel.ShouldShowBasedOnNavigationType())
+                {
+                    HomeWelcomePopupViewModel.MarkPopupShownThisSession();
+                    await MainPage.ShowPopupAsync(new HomeWelcomePopup(t.Result.AlertMessage));
+                }
             });
         });
     }
 
-    private async Task InitAsync()
+    private async Task<AlertResponseModel> InitAsync()
     {
-
+        await getVersion();
+        return await new AlertService(ConfigurationModel.GetConfiguration(this.configuration)).GetAlertAsync();
     }
 
     /// <summary>

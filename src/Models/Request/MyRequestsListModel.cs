@@ -8,8 +8,9 @@ namespace CynoTo.Models.Request
         public string Name { get; set; }
         string status;
         /// <summary>
-        /// Returns the status in lower case with the first letter capitalized, for example "EM
-        /// ANDAMENTO" becomes "Em andamento"; a null or empty status throws.
+        /// Returns the status in lower case with the first letter capitalized and underscores
+        /// turned into spaces, like the details model, for example "EM_ANDAMENTO" becomes "Em
+        /// andamento"; a null or empty status throws.
         /// </summary>
         public string Status
         {
@@ -17,7 +18,7 @@ namespace CynoTo.Models.Request
             {
                 var aux = status.ToLower().ToCharArray();
                 aux[0] = char.ToUpper(aux[0]);
-                return new string(aux);
+                return new string(aux).Replace("_", " ");
             }
             set { status = value; }
         }

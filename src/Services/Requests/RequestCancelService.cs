@@ -58,9 +58,13 @@ namespace CynoTo.Services.Requests
             
             HttpResponseMessage response = await client.PostAsync(configuration.BaseServicesEndpoints.RequestCancel, content);
             
-            // Every failure is reduced to a generic message, and the server's response body is not
-            // read.
-            if (!response.IsSuccessStatusCode)
+            // A 400 passes on the server's body, like GetReasons; any other failure is reduced to a
+            // generic message.
+            if (response.StatusCode == HttpStatusCode.BadRequest)
+            {
+                throw new ExceptionHelper(response.StatusCode, await response.Content.ReadAsStringAsync());
+            }
+            else if (!response.IsSuccessStatusCode)
             {
                 throw new Exception(ErrorStrings.GeneralServiceError);
             }

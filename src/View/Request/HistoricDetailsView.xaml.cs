@@ -13,12 +13,11 @@ public partial class HistoricDetailsView : ContentPage
     {
         InitializeComponent();
         BindingContext = viewModel = vm;
-
-        Task.Run(() => vm.LoadData());
     }
 
     protected async override void OnNavigatedTo(NavigatedToEventArgs args)
     {
         base.OnNavigatedTo(args);
+        await Task.Run(() => viewModel.LoadData());
     }
 }

@@ -100,9 +100,9 @@ namespace CynoTo.ViewModels.Popups
             get { return selectedMonth; }
             set
             {
-                // Every month pick resets the year to the first YearList entry ("2010"), or "2024"
-                // if the list is empty, so a year chosen before the month is overwritten.
-                SelectedYear = YearList.FirstOrDefault() ?? "2024";
+                // A month picked before any year sets the year to the first YearList entry
+                // ("2010"), or "2024" if the list is empty; a year already chosen is kept.
+                SelectedYear ??= YearList.FirstOrDefault() ?? "2024";
                 base.SetProperty(ref selectedMonth, value);
             }
         }
@@ -173,13 +173,14 @@ namespace CynoTo.ViewModels.Popups
         public async Task CheckIfDateIsFullyChecked()
         {
 			// && binds tighter than ||, so the alert shows only when exactly one of month and year
-			// is set. With both or neither set, nothing happens.
+			// is set. With both or neither set, the filter is completed.
 			if (SelectedMonth != null && string.IsNullOrEmpty(SelectedYear) ||
 				SelectedMonth == null && !string.IsNullOrEmpty(SelectedYear))
 			{
 				await AlertHelper.DisplayAlert(AlertStrings.GeneralAttentionTitle, ErrorStrings.DateRequired, AlertStrings.DisplayOkButton);
 				return;
 			}
+			Complete();
 		}
 
         /// <summary>

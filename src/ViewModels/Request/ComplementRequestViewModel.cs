@@ -165,6 +165,9 @@ namespace CynoTo.ViewModels.Request
                         {
                             urls.Add(await service.SaveFile(item));
                         }
+                        // SaveFile gives "" for a failed upload.
+                        if (urls.Contains(""))
+                            throw new Exception(CynoTo.Strings.ErrorStrings.GeneralServiceError);
                     }
 
                     complement.attachmentList = urls;

@@ -422,6 +422,9 @@ public static class ApiServer
                 : Results.Content($"<html><body><h1>{Html.Encode(type.Name)}</h1><p>Abertura desta solicitação pelo portal.</p></body></html>", "text/html; charset=utf-8");
         });
 
+        app.MapGet("/portal/pesquisa", (int protocolo) =>
+            Results.Content($"<html><body><h1>Pesquisa de satisfação</h1><p>Protocolo {protocolo}: como foi o atendimento?</p></body></html>", "text/html; charset=utf-8"));
+
         return app;
     }
 
@@ -490,7 +493,9 @@ public static class ApiServer
             Historic = historic,
             Endereco = request.Address == null ? "" : $"{request.Address.Address}, {request.Address.Number} - {request.Address.Neighborhood}",
             IsCancel = idUser != 0 && request.IdUser == idUser && IsOpen(request),
-            StringHtml = form
+            StringHtml = form,
+            // A finished request links to the satisfaction survey.
+            PesquisaSatisfacao = request.Status == "FINALIZADA" ? Absolute(req, $"portal/pesquisa?protocolo={request.IdRequest}") : ""
         });
     }
 

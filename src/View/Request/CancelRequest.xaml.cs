@@ -16,6 +16,6 @@ public partial class CancelRequest : ContentPage
     protected async override void OnNavigatedTo(NavigatedToEventArgs args)
     {
         base.OnNavigatedTo(args);
-        await Task.Run(() => viewModel.GetReasons());
+        await viewModel.GetReasons();
     }
 }

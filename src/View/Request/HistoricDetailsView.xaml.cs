@@ -18,6 +18,6 @@ public partial class HistoricDetailsView : ContentPage
     protected async override void OnNavigatedTo(NavigatedToEventArgs args)
     {
         base.OnNavigatedTo(args);
-        await Task.Run(() => viewModel.LoadData());
+        await viewModel.LoadData();
     }
 }

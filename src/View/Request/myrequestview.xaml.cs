@@ -18,6 +18,6 @@ public partial class MyRequestView : ContentPage
 	protected override async void OnNavigatedTo(NavigatedToEventArgs args)
 	{
 		base.OnNavigatedTo(args);
-		await Task.Run(() => vm.LoadData());
+		await vm.LoadData();
 	}
 }

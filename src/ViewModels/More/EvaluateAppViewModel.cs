@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using Controls.UserDialogs.Maui;
 using CynoTo.Enum;
 using CynoTo.Helpers;
 using CynoTo.Models.More;
@@ -327,10 +328,15 @@ namespace CynoTo.ViewModels.More
                 await ShellNavigationHelper.GoBack();
                 
             }
+            catch (ExceptionHelper ex)
+            {
+                // A refusal from the server shows the message it sent.
+                await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, ex.ErrorMessage, AlertStrings.DisplayOkButton);
+            }
             catch (Exception ex)
             {
-                // Any failure shows the exception message as is and keeps the page open with its
-                // entered values.
+                // Any other failure shows the exception message as is and keeps the page open with
+                // its entered values.
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, ex.Message, AlertStrings.DisplayOkButton);
             }
 

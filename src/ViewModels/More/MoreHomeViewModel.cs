@@ -1,5 +1,6 @@
 using CommunityToolkit.Maui.Layouts;
 using CynoTo.Enum;
+using Controls.UserDialogs.Maui;
 using CynoTo.Helpers;
 using CynoTo.Models.More;
 using CynoTo.Services.More;

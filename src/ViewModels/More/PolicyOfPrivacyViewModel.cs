@@ -1,4 +1,5 @@
 using CynoTo.Helpers;
+using Controls.UserDialogs.Maui;
 using CynoTo.Services.More;
 using CynoTo.Strings;
 using Microsoft.Extensions.Configuration;

@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using Controls.UserDialogs.Maui;
 using CynoTo.Helpers;
 using CynoTo.Services.More;
 using CynoTo.Strings;

@@ -1,0 +1,21 @@
+using CynoTo.ViewModel.More;
+
+namespace CynoTo.View.More;
+
+public partial class SquaresChannelsView : ContentPage
+{
+    public SquaresChannelsViewModel vm;
+    public SquaresChannelsView(SquaresChannelsViewModel vm)
+    {
+        InitializeComponent();
+        this.vm = vm;
+        BindingContext = vm;
+    }
+
+    protected override async void OnNavigatedTo(NavigatedToEventArgs args)
+    {
+        base.OnNavigatedTo(args);
+
+        await Task.Run(() => vm.LoadData());
+    }
+}

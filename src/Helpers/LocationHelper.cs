@@ -6,9 +6,10 @@ public class LocationHelper
 {
     public static async Task<Location> GetLocation()
     {      
-        // The last known location can be null, for example with no cached fix, and then reading
-        // Latitude throws.
+        // The last known location can be null, for example with no cached fix; null is returned
+        // then.
         var location = await Geolocation.GetLastKnownLocationAsync();
+        if (location == null) return null;
         // Also stores the result in App.lastPosition for later use.
         return App.lastPosition = new Location(location.Latitude, location.Longitude);
     }

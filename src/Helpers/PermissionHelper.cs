@@ -142,8 +142,7 @@ namespace CynoTo.Helpers
         }
 
         /// <summary>
-        /// Used only by CameraHelper on Android below major version 13; the rationale reuses the
-        /// phone message text.
+        /// Used only by CameraHelper on Android below major version 13.
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestStoragePermission()
         {
@@ -160,7 +159,7 @@ namespace CynoTo.Helpers
 
             if (ShouldShowRationale(typeof(Permissions.StorageWrite)))
             {
-                await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.DisplayPhonePermission, AlertStrings.DisplayOkButton);
+                await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.AskingStoragePermission, AlertStrings.DisplayOkButton);
             }
 
             status = await Request(typeof(Permissions.StorageWrite));

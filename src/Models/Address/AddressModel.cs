@@ -1,3 +1,5 @@
+using CynoTo.Models.Request;
+
 namespace CynoTo.Models.Address
 {
     public class AddressModel
@@ -12,6 +14,7 @@ namespace CynoTo.Models.Address
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public string Formatted { get; set; }
+        public List<ProximityRequestModel> proximityRequests { get; set; }
 
         /// <summary>
         /// Joins street and number with a comma, e.g. "Main St" and "12" give "Main St, 12"; a null

@@ -54,4 +54,7 @@ public class BaseServicesEndpoints
     public string AutoComplete { get; set; }
 
     public string AppConfiguration { get; set; }
+    public string IntelligentOpening { get; set; }
+    public string RequestData { get; set; }
+    public string SaveProximityRequest { get; set; }
 }

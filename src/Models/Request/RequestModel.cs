@@ -24,5 +24,13 @@ namespace CynoTo.Models.Request
         public bool hasMap { get; set; } = false;
         public bool Sigilo { get; set; }
         public string Content { get; set; }
+        public bool IsAllowAnnonymous { get; set; }
+        public string HtmlString { get; set; }
+        public bool HasContent { get; set; }
+        public bool IsDescriptionMandatory { get; set; }
+        public bool HasAppend { get; set; }
+        public bool HasDescription { get; set; }
+        public bool HasRequestGrouping { get; set; }
+        public MetadataModel Metadados { get; set; }
     }
 }

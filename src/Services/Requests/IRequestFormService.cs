@@ -22,5 +22,7 @@ namespace CynoTo.Services.Requests
         /// <param name="idRequest">ID da solicitação</param>
         /// <param name="content">Usado para separa os formularios fixos, sem ele, o serviço retorna o primeiro encontrado</param>
         public Task<RequestFixedFormModel> GetRequestFixedForm(int idRequest, int content = 0);
+
+        public Task<RequestDataModel> GetAllRequestData(int idRequest, int content = 0);
     }
 }

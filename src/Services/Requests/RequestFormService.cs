@@ -56,5 +56,25 @@ namespace CynoTo.Services.Requests
                 throw new Exception("Erro:" + status + " " + result);
             }
         }
+
+        /// <summary>
+        /// Everything about a request type at once (flags, dynamic form, content), by its code.
+        /// </summary>
+        public async Task<RequestDataModel> GetAllRequestData(int idRequest, int content = 0)
+        {
+            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.RequestData, idRequest, content));
+
+            if (response.IsSuccessStatusCode)
+            {
+                var content2 = await response.Content.ReadAsStringAsync();
+                return JsonConvert.DeserializeObject<RequestDataModel>(content2);
+            }
+            else
+            {
+                string status = response.StatusCode.ToString();
+                string result = await response.Content.ReadAsStringAsync();
+                throw new Exception("Erro:" + status + " " + result);
+            }
+        }
     }
 }

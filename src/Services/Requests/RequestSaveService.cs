@@ -4,6 +4,7 @@ using CynoTo.Models.Request;
 using CynoTo.Services.Requests.Interface;
 using Newtonsoft.Json;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -66,6 +67,51 @@ namespace CynoTo.Services.Requests
             // A failed upload returns an empty string instead of throwing, so callers must check
             // for it.
             return "";
+        }
+
+        /// <summary>
+        /// Sends a photo like SaveFile and returns the request types it may show; throws on failure.
+        /// </summary>
+        public async Task<List<IntelligentOpeningResult>> GetIntelligentOpening(string imagePath)
+        {
+            MultipartFormDataContent content = new MultipartFormDataContent();
+            var byteArrayContent = new ByteArrayContent(File.ReadAllBytes(imagePath));
+
+            byteArrayContent.Headers.ContentType = new MediaTypeHeaderValue(FileHelper.GetFileType(Path.GetExtension(imagePath)));
+
+            content.Add(byteArrayContent, "image", Path.GetFileName(imagePath));
+
+            HttpResponseMessage response = await client.PostAsync(configuration.BaseServicesEndpoints.IntelligentOpening, content);
+
+            if (response.IsSuccessStatusCode)
+            {
+                return JsonConvert.DeserializeObject<List<IntelligentOpeningResult>>(await response.Content.ReadAsStringAsync());
+            }
+            else
+            {
+                var result = await response.Content.ReadAsStringAsync();
+                throw new ExceptionHelper(response.StatusCode, result);
+            }
+        }
+
+        /// <summary>
+        /// Backs an existing request; the body is the new protocol, as for SaveRequest.
+        /// </summary>
+        public async Task<int> SaveProximityRequest(SaveProximityRequestModel request)
+        {
+            StringContent content = new StringContent(JsonConvert.SerializeObject(request), System.Text.Encoding.UTF8, "application/json");
+
+            HttpResponseMessage response = await client.PostAsync(configuration.BaseServicesEndpoints.SaveProximityRequest, content);
+
+            if (response.IsSuccessStatusCode)
+            {
+                return int.Parse(await response.Content.ReadAsStringAsync());
+            }
+            else
+            {
+                var result = await response.Content.ReadAsStringAsync();
+                throw new ExceptionHelper(response.StatusCode, result);
+            }
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ public partial class RequestMapAddressPopupView : Popup
     public RequestMapAddressPopupView(IConnectivity connectivity, ConfigurationModel configuration, AddressModel address)
     {
         InitializeComponent();
+        addressList.ItemTemplate = CreateAddressItemTemplate();
         // The view model gets this popup as well as the data, so it can act on the popup it backs.
         BindingContext = vm = new(connectivity, configuration, address, this);
     }

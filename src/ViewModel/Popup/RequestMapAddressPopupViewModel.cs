@@ -1,4 +1,6 @@
 using CommunityToolkit.Maui.Extensions;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using CynoTo.Helpers;
 using CynoTo.Models.Address;
 using CynoTo.Models.Configuration;

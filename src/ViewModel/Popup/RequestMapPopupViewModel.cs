@@ -1,3 +1,5 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using CynoTo.Models.Address;
 using CynoTo.Models.Configuration;
 using CynoTo.Services.Address;

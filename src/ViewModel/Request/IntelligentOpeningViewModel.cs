@@ -43,6 +43,10 @@ public partial class IntelligentOpeningViewModel : BaseViewModel
 
     [ObservableProperty] public int tryCounter;
 
+    [ObservableProperty] private ImageSource infoImage;
+
+    public IntelligentOpeningPageView IntelligentView;
+
 
 
     public IntelligentOpeningViewModel(IConnectivity connectivity, IConfiguration configuration) : base(connectivity,
@@ -52,6 +56,7 @@ public partial class IntelligentOpeningViewModel : BaseViewModel
         Icon = ImageHelper.GetImageSourceFromFile("gallery.png");
         IconGallery = ImageHelper.GetImageSourceFromFile("gallery.png");
         IconCamera = ImageHelper.GetImageSourceFromFile("camera.png");
+        InfoImage = ImageHelper.GetImageSourceFromFile("info.png");
         IsAttachedImage = false;
         TryCounter = 0;
     }
@@ -64,6 +69,13 @@ public partial class IntelligentOpeningViewModel : BaseViewModel
             Preferences.Set("HasNotOpenedIntelligent", false);
             this.view.ShowPopupAsync(popup);
         }
+    }
+
+    [RelayCommand]
+    public async Task OpenInfoIntelligent()
+    {
+        var popup = new IntelligentOpeningTutorialPopup();
+        await this.view.ShowPopupAsync(popup);
     }
 
     [RelayCommand]
@@ -215,10 +227,10 @@ public partial class IntelligentOpeningViewModel : BaseViewModel
         RequestModel.HasDynamicForm = resp.HasDynamicForm;
         RequestModel.RequestFormId = resp.IdDynamicForm;
         RequestModel.HtmlString = resp.HtmlForm;
-        RequestModel.ContentString = resp.Content;
-        RequestModel.HasMap = resp.HasMap;
+        RequestModel.Content = resp.Content;
+        RequestModel.hasMap = resp.HasMap;
         RequestModel.HasContent = resp.HasContent;
-        RequestModel.Sigilous = resp.Sigilous;
+        RequestModel.Sigilo = resp.Sigilous;
         RequestModel.IsDescriptionMandatory = resp.IsDescriptionMandatory;
         RequestModel.HasAppend = resp.HasAppend;
         RequestModel.HasDescription = resp.HasDescription;

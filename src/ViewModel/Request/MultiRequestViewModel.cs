@@ -94,8 +94,9 @@ public partial class MultiRequestViewModel(IConnectivity connectivity, IConfigur
     }
 
     [RelayCommand]
-    private async Task ItemSelected()
+    private async Task ItemSelected(SectionModel item)
     {
+        SelectedItem = item;
         try
         {
             // The default branch takes every type other than the two constants, null included.

@@ -155,7 +155,7 @@ public partial class RequestBaseFormViewModel : BaseViewModel
             if (RequestModel.HasDynamicForm == true)
             {
                 UserDialogs.Instance.Loading(CynoTo.Strings.GeneralStrings.Loading);
-                await ShellNavigationHelper.GoTo(nameof(View.Request.RequestDynamicFormView),
+                await ShellNavigationHelper.GoTo(nameof(Views.Request.RequestDynamicFormView),
                            new Dictionary<string, object>
                            {
                                [nameof(RequestModel)] = RequestModel

@@ -31,7 +31,7 @@ public partial class RequestMapComplementViewModel : BaseViewModel
 
     public RequestMapComplementView view;
     public Location centerLocation;
-    public Map map;
+    public Microsoft.Maui.Controls.Maps.Map map;
 
     public RequestMapComplementViewModel(IConnectivity connectivity, IConfiguration configuration) : base(connectivity, configuration)
     {
@@ -41,7 +41,7 @@ public partial class RequestMapComplementViewModel : BaseViewModel
     /// Keeps the map for later pin and region updates, and shows the default location until LoadMap
     /// centres it on the request address.
     /// </summary>
-    public void StartMap(Map map)
+    public void StartMap(Microsoft.Maui.Controls.Maps.Map map)
     {
         this.map = map;
 

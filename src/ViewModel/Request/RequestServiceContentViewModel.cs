@@ -50,7 +50,7 @@ public partial class RequestServiceContentViewModel : BaseViewModel
             MainThread.BeginInvokeOnMainThread(() =>
             {
                 // Update UI-bound properties
-                ContentHtmlText = RequestModel?.ContentString;
+                ContentHtmlText = RequestModel?.Content;
 
                 // Update HtmlSource (also UI-related)
                 HtmlSource = new HtmlWebViewSource()
@@ -93,7 +93,7 @@ public partial class RequestServiceContentViewModel : BaseViewModel
     [RelayCommand]
     public async Task NavigateToNext()
     {
-        if (RequestModel.HasMap)
+        if (RequestModel.hasMap)
         {
             await ShellNavigationHelper.GoTo("RequestMapView", new Dictionary<string, object> { { nameof(RequestModel), RequestModel } });
         }

@@ -97,6 +97,9 @@ namespace CynoTo.ViewModel.Request
             foreach (var file in RequestModel.LocalAttachmentList)
             {
                 string result = await requestSaveService.SaveFile(file);
+                // SaveFile answers "" when the upload failed; the request is not saved without it.
+                if (string.IsNullOrEmpty(result))
+                    throw new Exception(Strings.ErrorStrings.RequestSaveError);
                 RequestModel.AttachmentList.Add(result);
             }
         }

@@ -1,3 +1,6 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using Controls.UserDialogs.Maui;
 using CynoTo.Helpers;
 using CynoTo.Models.Request;
 using CynoTo.Models.User;
@@ -9,6 +12,8 @@ using CynoTo.View.Popups;
 using CynoTo.View.Request;
 using CynoTo.ViewModels;
 using CynoTo.ViewModels.Login;
+using Microsoft.Extensions.Configuration;
+using Newtonsoft.Json;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Net;

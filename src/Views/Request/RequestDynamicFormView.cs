@@ -7,8 +7,6 @@ using CynoTo.ViewModels.Request;
 using HybridWebView;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Maui.Layouts;
-using UICoreExpenseSmartApp.Strings;
-using UICoreExpenseSmartApp.Util;
 using LayoutOptions = Microsoft.Maui.Controls.LayoutOptions;
 using Colors = Microsoft.Maui.Graphics.Colors;
 

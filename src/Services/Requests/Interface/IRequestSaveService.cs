@@ -11,5 +11,7 @@ namespace CynoTo.Services.Requests.Interface
         Task<int> SaveRequest(RequestModel request);
         Task<string> SaveFile(string imagePath);
         Task<bool> SaveComplement(ComplementRequestModel complement);
+        Task<List<IntelligentOpeningResult>> GetIntelligentOpening(string imagePath);
+        Task<int> SaveProximityRequest(SaveProximityRequestModel request);
     }
 }

@@ -56,6 +56,8 @@ public sealed class Phone : IDisposable
     void Start()
     {
         PhoneEssentials.Install(Settings, Write, dataDir);
+        // Android's font sizes for XAML's named sizes (FontSize="Large"), a platform service in MAUI.
+        DependencyService.RegisterSingleton<IFontNamedSizeService>(new AndroidFontSizes());
         PermissionHelper.CheckStatus = type => Task.FromResult(Permission());
         PermissionHelper.Request = type =>
         {
@@ -400,6 +402,23 @@ public sealed class Phone : IDisposable
         ui.Dispose();
         try { Directory.Delete(dataDir, true); }
         catch (IOException) { }
+    }
+
+    sealed class AndroidFontSizes : IFontNamedSizeService
+    {
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+        {
+            NamedSize.Micro => 10,
+            NamedSize.Small => 14,
+            NamedSize.Medium => 17,
+            NamedSize.Large => 22,
+            NamedSize.Body => 16,
+            NamedSize.Caption => 12,
+            NamedSize.Header => 96,
+            NamedSize.Title => 24,
+            NamedSize.Subtitle => 16,
+            _ => 14,
+        };
     }
 
     /// <summary>The window's handler: with it the window counts as shown, and alerts find their presenter.</summary>

@@ -18,4 +18,8 @@ while (Console.ReadLine() is { } line)
     {
         Console.WriteLine("! " + e.Message);
     }
+    catch (Exception e)
+    {
+        Console.WriteLine("! " + e);
+    }
 }

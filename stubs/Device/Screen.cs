@@ -8,6 +8,9 @@ using System.Text.RegularExpressions;
 
 namespace CynoTo.Device;
 
+// Inside the namespace, so it wins over the app's namespace CynoTo.View.
+using View = Microsoft.Maui.Controls.View;
+
 public enum LineKind { Title, Text, Button, Tap, Input, Picker, Check, Item, Web, Busy }
 
 /// <summary>One visible thing on the screen. <see cref="Name"/> is what type/pick/check match.</summary>

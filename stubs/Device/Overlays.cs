@@ -31,6 +31,19 @@ static class Overlays
         catch (ArgumentException) { return null; }
     }
 
+    /// <summary>What a phone turned off leaves behind in the stand-ins' lists: nothing.</summary>
+    public static void Clear()
+    {
+        foreach (var (popup, _) in PopupExtensions.OpenPopups)
+            popup.Close();
+        if (Dialogs() is { } dialogs)
+        {
+            dialogs.HideHud();
+            foreach (var alert in dialogs.PendingAlerts)
+                alert.Dispose();
+        }
+    }
+
     /// <summary>The back button on a popup: closes it as a tap outside it would, when it may be dismissed.</summary>
     public static void Back(object popup)
     {

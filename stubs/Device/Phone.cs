@@ -397,8 +397,14 @@ public sealed class Phone : IDisposable
             throw new PhoneException($"an alert is open: answer it first ({string.Join(", ", top.Dialog.Buttons)})");
     }
 
+    /// <summary>Turns the phone off (one phone at a time: the app's statics are the process's).</summary>
     public void Dispose()
     {
+        ui.Invoke(() =>
+        {
+            Overlays.Clear();
+            return 0;
+        });
         ui.Dispose();
         try { Directory.Delete(dataDir, true); }
         catch (IOException) { }

@@ -102,6 +102,10 @@ public sealed class Phone : IDisposable
         page.Handler = page is NavigationPage ? Attach(new StackHandler()) : Attach(new PageHandler());
         if (page is Shell shell)
         {
+            // Android's Shell section completes a push or pop when its fragment transaction has run,
+            // later on the UI thread, not within the call that asked for it.
+            foreach (IShellSectionController section in shell.Items.SelectMany(i => i.Items))
+                section.NavigationRequested += (s, e) => e.Task = NextTurn(shell.Dispatcher);
             ShowShellContent(shell);
             shell.PropertyChanged += (s, e) =>
             {
@@ -109,6 +113,13 @@ public sealed class Phone : IDisposable
                     ShowShellContent(shell);
             };
         }
+    }
+
+    static Task<bool> NextTurn(IDispatcher dispatcher)
+    {
+        var done = new TaskCompletionSource<bool>();
+        dispatcher.Dispatch(() => done.SetResult(true));
+        return done.Task;
     }
 
     static void ShowShellContent(Shell shell)
@@ -433,9 +444,13 @@ public sealed class Phone : IDisposable
         protected override object CreatePlatformElement() => new();
     }
 
-    /// <summary>A NavigationPage's handler: completes each push and pop at once, as the Android one does when its animation ends.</summary>
+    /// <summary>A NavigationPage's handler: completes each push and pop on the next turn of the UI thread, as the Android one does when its fragment transaction has run.</summary>
     sealed class StackHandler() : ViewHandler<IStackNavigationView, object>(new PropertyMapper<IStackNavigationView, StackHandler>(),
-        new CommandMapper<IStackNavigationView, StackHandler> { ["RequestNavigation"] = (h, view, request) => view.NavigationFinished(((NavigationRequest)request).NavigationStack) })
+        new CommandMapper<IStackNavigationView, StackHandler>
+        {
+            ["RequestNavigation"] = (h, view, request) =>
+                ((BindableObject)view).Dispatcher.Dispatch(() => view.NavigationFinished(((NavigationRequest)request).NavigationStack)),
+        })
     {
         protected override object CreatePlatformView() => new();
     }

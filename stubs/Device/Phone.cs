@@ -56,6 +56,8 @@ public sealed class Phone : IDisposable
     void Start()
     {
         PhoneEssentials.Install(Settings, Write, dataDir);
+        // Android's font sizes for XAML's named sizes (FontSize="Large"), a platform service in MAUI.
+        DependencyService.RegisterSingleton<IFontNamedSizeService>(new AndroidFontSizes());
         PermissionHelper.CheckStatus = type => Task.FromResult(Permission());
         PermissionHelper.Request = type =>
         {
@@ -100,6 +102,10 @@ public sealed class Phone : IDisposable
         page.Handler = page is NavigationPage ? Attach(new StackHandler()) : Attach(new PageHandler());
         if (page is Shell shell)
         {
+            // Android's Shell section completes a push or pop when its fragment transaction has run,
+            // later on the UI thread, not within the call that asked for it.
+            foreach (IShellSectionController section in shell.Items.SelectMany(i => i.Items))
+                section.NavigationRequested += (s, e) => e.Task = NextTurn(shell.Dispatcher);
             ShowShellContent(shell);
             shell.PropertyChanged += (s, e) =>
             {
@@ -107,6 +113,13 @@ public sealed class Phone : IDisposable
                     ShowShellContent(shell);
             };
         }
+    }
+
+    static Task<bool> NextTurn(IDispatcher dispatcher)
+    {
+        var done = new TaskCompletionSource<bool>();
+        dispatcher.Dispatch(() => done.SetResult(true));
+        return done.Task;
     }
 
     static void ShowShellContent(Shell shell)
@@ -395,11 +408,34 @@ public sealed class Phone : IDisposable
             throw new PhoneException($"an alert is open: answer it first ({string.Join(", ", top.Dialog.Buttons)})");
     }
 
+    /// <summary>Turns the phone off (one phone at a time: the app's statics are the process's).</summary>
     public void Dispose()
     {
+        ui.Invoke(() =>
+        {
+            Overlays.Clear();
+            return 0;
+        });
         ui.Dispose();
         try { Directory.Delete(dataDir, true); }
         catch (IOException) { }
+    }
+
+    sealed class AndroidFontSizes : IFontNamedSizeService
+    {
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+        {
+            NamedSize.Micro => 10,
+            NamedSize.Small => 14,
+            NamedSize.Medium => 17,
+            NamedSize.Large => 22,
+            NamedSize.Body => 16,
+            NamedSize.Caption => 12,
+            NamedSize.Header => 96,
+            NamedSize.Title => 24,
+            NamedSize.Subtitle => 16,
+            _ => 14,
+        };
     }
 
     /// <summary>The window's handler: with it the window counts as shown, and alerts find their presenter.</summary>
@@ -408,9 +444,13 @@ public sealed class Phone : IDisposable
         protected override object CreatePlatformElement() => new();
     }
 
-    /// <summary>A NavigationPage's handler: completes each push and pop at once, as the Android one does when its animation ends.</summary>
+    /// <summary>A NavigationPage's handler: completes each push and pop on the next turn of the UI thread, as the Android one does when its fragment transaction has run.</summary>
     sealed class StackHandler() : ViewHandler<IStackNavigationView, object>(new PropertyMapper<IStackNavigationView, StackHandler>(),
-        new CommandMapper<IStackNavigationView, StackHandler> { ["RequestNavigation"] = (h, view, request) => view.NavigationFinished(((NavigationRequest)request).NavigationStack) })
+        new CommandMapper<IStackNavigationView, StackHandler>
+        {
+            ["RequestNavigation"] = (h, view, request) =>
+                ((BindableObject)view).Dispatcher.Dispatch(() => view.NavigationFinished(((NavigationRequest)request).NavigationStack)),
+        })
     {
         protected override object CreatePlatformView() => new();
     }

@@ -31,7 +31,7 @@ namespace CynoTo.Services.Address
                 }
                 else if (!x.City.Equals("São Paulo"))
                 {
-                    throw new ExceptionHelper(response.StatusCode, CynoTo.Strings.ErrorStrings.LocationOutsideOfCity);
+                    throw new ExceptionHelper(response.StatusCode, string.Format(CynoTo.Strings.ErrorStrings.LocationOutsideOfCity, "São Paulo"));
                 }
                 else if (string.IsNullOrEmpty(FormatHelper.GetNumbers(x.Number)))
                 {
@@ -64,7 +64,7 @@ namespace CynoTo.Services.Address
                 }
                 else if (!x.City.Equals("São Paulo"))
                 {
-                    throw new ExceptionHelper(response.StatusCode, CynoTo.Strings.ErrorStrings.LocationOutsideOfCity);
+                    throw new ExceptionHelper(response.StatusCode, string.Format(CynoTo.Strings.ErrorStrings.LocationOutsideOfCity, "São Paulo"));
                 }
                 else
                 {

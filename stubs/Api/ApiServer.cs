@@ -16,6 +16,9 @@ public static class ApiServer
 
     const string Open = "ABERTA", InProgress = "EM_ANDAMENTO", Cancelled = "CANCELADA";
 
+    // Largest attachment the server keeps.
+    const long MaxUpload = 10_000_000;
+
     public static WebApplication Create(string[] args)
     {
         var builder = WebApplication.CreateBuilder(args);
@@ -211,6 +214,8 @@ public static class ApiServer
         {
             if (s.UserOf(req) == null)
                 return Results.Unauthorized();
+            if (req.HasFormContentType && (await req.ReadFormAsync()).Files.GetFile("image") is { Length: > MaxUpload })
+                return Error(413, "Arquivo maior que 10 MB.");
             var url = await SaveUpload(s, req);
             return url == null ? Error(400, "Arquivo \"image\" não enviado.") : Results.Text(url, "text/plain");
         });

@@ -17,7 +17,8 @@ public class NewRequestTests
             s.Location = PhoneSettings.ParseLocation(location);
             s.MediaPath = media;
         });
-        app.LogIn(cpf, password);
+        try { app.LogIn(cpf, password); }
+        catch { app.Dispose(); throw; }
         return app;
     }
 

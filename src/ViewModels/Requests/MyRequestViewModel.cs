@@ -138,6 +138,9 @@ namespace CynoTo.ViewModels.Requests
         [RelayCommand]
         public async Task ItemSelected()
         {
+            // Clearing the selection below raises this command again with no item.
+            if (SelectedItem == null)
+                return;
             Dictionary<string, Object> parameters = new Dictionary<string, Object>();
             parameters.Add("idRequest", SelectedItem.IdRequest);
             using (Controls.UserDialogs.Maui.UserDialogs.Instance.Loading(GeneralStrings.Loading))

@@ -10,16 +10,17 @@ static class Overlays
     /// <summary>Layers over the page, bottom first: popups, then the spinner, then UserDialogs' alerts.</summary>
     public static IEnumerable<Layer> Read()
     {
+        var dialogs = Dialogs();
+        if (dialogs != null && dialogs.IsHudShowing)
+            yield return new Layer("loading" + (string.IsNullOrEmpty(dialogs.HudMessage) ? "" : ": " + dialogs.HudMessage)) { Blocked = true };
         foreach (var (popup, _) in PopupExtensions.OpenPopups)
         {
             var layer = new Layer("popup") { Popup = popup };
             layer.Lines.AddRange(ScreenWalker.Read(popup));
             yield return layer;
         }
-        if (Dialogs() is not { } dialogs)
+        if (dialogs == null)
             yield break;
-        if (dialogs.IsHudShowing)
-            yield return new Layer("loading" + (string.IsNullOrEmpty(dialogs.HudMessage) ? "" : ": " + dialogs.HudMessage)) { Blocked = true };
         foreach (var alert in dialogs.PendingAlerts)
             yield return new Layer("alert") { Dialog = new Dialog(alert.Title, alert.Message, [alert.OkText], _ => alert.PressOk(), alert.Dispose) };
     }

@@ -169,8 +169,20 @@ public sealed class Phone : IDisposable
         return 0;
     });
 
-    /// <summary>Waits until queued UI work (and what it awaits, such as HTTP calls) has stopped coming.</summary>
-    public void Settle() => ui.Settle(Quiet, Limit);
+    /// <summary>
+    /// Waits until queued UI work (and what it awaits, such as HTTP calls) has stopped coming, and,
+    /// as a user does, while a loading spinner is up (bounded by <see cref="Limit"/>).
+    /// </summary>
+    public void Settle()
+    {
+        var end = Environment.TickCount64 + (long)Limit.TotalMilliseconds;
+        ui.Settle(Quiet, Limit);
+        while (Environment.TickCount64 < end && ui.Invoke(() => ReadLayers().Last().Blocked))
+        {
+            Thread.Sleep(50);
+            ui.Settle(Quiet, Limit);
+        }
+    }
 
     /// <summary>The page on top: the top of the Shell's or NavigationPage's stack.</summary>
     public Page CurrentPage => ui.Invoke(TopPage);

@@ -78,7 +78,7 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
         var end = Environment.TickCount64 + (long)limit.TotalMilliseconds;
         while (Environment.TickCount64 < end)
         {
-            if (Volatile.Read(ref busy) == 0 && Volatile.Read(ref HttpWatch.InFlight) == 0 && Environment.TickCount64 - Volatile.Read(ref lastWork) >= quiet.TotalMilliseconds)
+            if (Volatile.Read(ref busy) == 0 && Volatile.Read(ref HttpWatch.InFlight) == 0 && Environment.TickCount64 - Math.Max(Volatile.Read(ref lastWork), Volatile.Read(ref HttpWatch.LastStop)) >= quiet.TotalMilliseconds)
                 return;
             Thread.Sleep(10);
         }
@@ -143,6 +143,7 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
     sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
     {
         public static int InFlight;
+        public static long LastStop;
 
         static HttpWatch() => DiagnosticListener.AllListeners.Subscribe(new HttpWatch());
 
@@ -159,7 +160,10 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
             if (e.Key == "System.Net.Http.HttpRequestOut.Start")
                 Interlocked.Increment(ref InFlight);
             else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+            {
+                Volatile.Write(ref LastStop, Environment.TickCount64);
                 Interlocked.Decrement(ref InFlight);
+            }
         }
 
         public void OnCompleted() { }

@@ -27,6 +27,9 @@ public sealed class AppOnPhone : IDisposable
         Phone = new Phone(Settings);
     }
 
+    // The server's alert shows at the first start only: the app keeps in Preferences that it was shown.
+    bool alertDue = true;
+
     public string Screen => Phone.Screen();
 
     /// <summary>Turns the phone off and on again; its stored preferences stay.</summary>
@@ -34,13 +37,15 @@ public sealed class AppOnPhone : IDisposable
     {
         Phone.Dispose();
         Phone = new Phone(Settings);
+        alertDue = false;
     }
 
-    /// <summary>Closes the start-up alert popup if the server sent one.</summary>
+    /// <summary>Closes the alert popup that the seeded server sends, at the first start.</summary>
     public void CloseAlertPopup()
     {
-        if (Screen.Contains("--- popup ---"))
+        if (alertDue && Phone.WaitFor("Não exibir novamente", TimeSpan.FromSeconds(10)))
             Phone.Tap("✕");
+        alertDue = false;
     }
 
     /// <summary>From the first start, through the tutorial and the portal login, to Home.</summary>
@@ -60,8 +65,8 @@ public sealed class AppOnPhone : IDisposable
 
     public void Dispose()
     {
-        Phone.Dispose();
-        Server.StopAsync().GetAwaiter().GetResult();
+        try { Phone.Dispose(); }
+        finally { Server.StopAsync().GetAwaiter().GetResult(); }
         Server.DisposeAsync().AsTask().GetAwaiter().GetResult();
         File.Delete(Settings.PrefsPath);
     }

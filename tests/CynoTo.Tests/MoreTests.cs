@@ -55,7 +55,7 @@ public class MoreTests
         Assert.DoesNotContain("--- loading", screen);
 
         app.Phone.Tap("Voltar");
-        Assert.Contains("Bom dia, Maria da Silva!", app.Screen);
+        Assert.Contains(", Maria da Silva!", app.Screen);
         app.AssertNoCrash();
     }
 

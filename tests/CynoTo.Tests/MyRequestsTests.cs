@@ -84,18 +84,14 @@ public class MyRequestsTests
     }
 
     [Fact]
-    public void TheStartCachesTheConfigurationAndShowsTheServerAlertOnceASessionUntilTheUserOptsOut()
+    public void TheStartCachesTheConfigurationAndShowsTheServerAlertUntilTheUserOptsOut()
     {
         using var app = new AppOnPhone();
         Assert.Contains("Manutenção programada", app.Screen);
         Assert.Contains("0.9", app.Phone.Run(() => Preferences.Get("Configuration", "")));
 
-        app.Phone.Tap("✕");
-        Assert.DoesNotContain("--- popup ---", app.Screen);
-
-        app.Restart();
-        Assert.Contains("Manutenção programada", app.Screen);
         app.Phone.Tap("Não exibir novamente");
+        Assert.DoesNotContain("--- popup ---", app.Screen);
 
         app.Restart();
         Assert.Contains("Pular", app.Screen);

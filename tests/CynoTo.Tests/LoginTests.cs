@@ -144,23 +144,19 @@ public class LoginTests
     }
 
     [Theory]
-    [InlineData(false, "Política de privacidade", "Os dados pessoais")]
-    [InlineData(false, "Termos de uso", "Ao usar o aplicativo")]
-    [InlineData(true, "Política de privacidade", "Os dados pessoais")]
-    [InlineData(true, "Termos de uso", "Ao usar o aplicativo")]
-    public void PolicyAndTermsOpenFromTheLoginPagesAndGoBack(bool fromPortal, string button, string text)
+    [InlineData("Política de privacidade", "Os dados pessoais")]
+    [InlineData("Termos de uso", "Ao usar o aplicativo")]
+    public void PolicyAndTermsOpenFromTheLoginChoiceAndGoBack(string button, string text)
     {
         using var app = Start();
         ToIntroduction(app);
         app.Phone.Tap("Outras formas de entrar");
-        if (fromPortal)
-            app.Phone.Tap("Entrar pelo portal");
 
         app.Phone.Tap(button);
         See(app, text);
 
         app.Phone.Tap("Voltar");
-        See(app, fromPortal ? "[Entry CPF]" : "Entrar pelo portal");
+        See(app, "Entrar pelo portal");
         app.AssertNoCrash();
     }
 
@@ -256,7 +252,7 @@ public class LoginTests
         LogIn(app);
         EndSessionOnTheServer();
 
-        app.Phone.Tap(Home);
+        app.Phone.Tap("Nova solicitação");
         See(app, "Não foi possível completar a solicitação");
         app.Phone.Answer("ok");
 

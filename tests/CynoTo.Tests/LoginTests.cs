@@ -22,14 +22,6 @@ public class LoginTests
         return app;
     }
 
-    /// <summary>Logs in, then waits as a user does for Home's loading spinner to go.</summary>
-    static void LogIn(AppOnPhone app, string password = "Senha@123")
-    {
-        app.LogIn(password: password);
-        for (var i = 0; i < 100 && app.Screen.Contains("--- loading"); i++)
-            Thread.Sleep(100);
-    }
-
     /// <summary>Asserts <paramref name="text"/> shows, letting the app work until it does (bounded).</summary>
     static void See(AppOnPhone app, string text)
     {
@@ -199,7 +191,7 @@ public class LoginTests
     public void ProfileShowsTheUserAndSavesEachFieldOnTheServer()
     {
         using var app = Start();
-        LogIn(app);
+        app.LogIn();
         app.Phone.Tap("Meu perfil");
         See(app, "Maria da Silva");
         See(app, "529.982.247-25");
@@ -230,7 +222,7 @@ public class LoginTests
     public void LogoutRemovesTheUserEndsTheSessionAndShowsTheIntroduction()
     {
         using var app = Start();
-        LogIn(app);
+        app.LogIn();
         var token = StoredUser(app).UserToken;
         app.Phone.Tap("Meu perfil");
 
@@ -249,7 +241,7 @@ public class LoginTests
     public void ASessionTheServerNoLongerKnowsEndsWithTheUnauthorizedAlertOnTheIntroduction()
     {
         using var app = Start();
-        LogIn(app);
+        app.LogIn();
         EndSessionOnTheServer();
 
         app.Phone.Tap("Nova solicitação");
@@ -267,7 +259,7 @@ public class LoginTests
     public void PortalLoginRefusesEmptyFieldsAndAWrongPassword()
     {
         using var app = Start();
-        LogIn(app, "");
+        app.LogIn(password: "");
         See(app, "Preencha todos os campos");
         app.Phone.Answer("ok");
 
@@ -334,7 +326,7 @@ public class LoginTests
     public void ProfileRefusesInvalidInputAndAnEmailInUseAndKeepsTheOldValues()
     {
         using var app = Start();
-        LogIn(app);
+        app.LogIn();
         app.Phone.Tap("Meu perfil");
 
         EditProfileField(app, 0, "Nome completo", "Maria");
@@ -356,7 +348,7 @@ public class LoginTests
     public void AFailedPhoneSaveShowsAndKeepsTheOldNumber()
     {
         using var app = Start();
-        LogIn(app);
+        app.LogIn();
         app.Phone.Tap("Meu perfil");
         EndSessionOnTheServer();
 

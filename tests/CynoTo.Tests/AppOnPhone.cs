@@ -1,6 +1,9 @@
+using System.Net.Http.Headers;
+using System.Text.Json;
 using Api;
 using CynoTo.Device;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Maui.Storage;
 using Phone = CynoTo.Device.Phone;
 
 // One phone at a time per process: the tests run one after another.
@@ -31,6 +34,31 @@ public sealed class AppOnPhone : IDisposable
     bool alertDue = true;
 
     public string Screen => Phone.Screen();
+
+    /// <summary>The app started with <paramref name="setup"/> and taken through <paramref name="steps"/>; disposed if a step fails.</summary>
+    public static AppOnPhone Started(Action<PhoneSettings> setup, Action<AppOnPhone> steps)
+    {
+        var app = new AppOnPhone(setup);
+        try
+        {
+            steps(app);
+            return app;
+        }
+        catch
+        {
+            app.Dispose();
+            throw;
+        }
+    }
+
+    /// <summary>The server, called with the saved user's token, as another of the user's devices would.</summary>
+    public HttpClient AsUser()
+    {
+        var token = JsonDocument.Parse(Phone.Run(() => Preferences.Get("User", ""))).RootElement.GetProperty("UserToken").GetString();
+        var client = new HttpClient { BaseAddress = new Uri(Server.Urls.First() + "/api/") };
+        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+        return client;
+    }
 
     /// <summary>Turns the phone off and on again; its stored preferences stay.</summary>
     public void Restart()

@@ -13,38 +13,14 @@ namespace CynoTo.Tests;
 public class MyRequestsTests
 {
     static AppOnPhone LoggedIn(Action<PhoneSettings> setup = null, string cpf = "52998224725", string password = "Senha@123") =>
-        Started(setup, app => app.LogIn(cpf, password));
+        AppOnPhone.Started(setup, app => app.LogIn(cpf, password));
 
     static AppOnPhone AtMyRequests(Action<PhoneSettings> setup = null) =>
-        Started(setup, app =>
+        AppOnPhone.Started(setup, app =>
         {
             app.LogIn();
             app.Phone.Tap("Minhas solicitações");
         });
-
-    static AppOnPhone Started(Action<PhoneSettings> setup, Action<AppOnPhone> steps)
-    {
-        var app = new AppOnPhone(setup);
-        try
-        {
-            steps(app);
-            return app;
-        }
-        catch
-        {
-            app.Dispose();
-            throw;
-        }
-    }
-
-    /// <summary>The server, called with the saved user's token, as another of the user's devices would.</summary>
-    static HttpClient AsUser(AppOnPhone app)
-    {
-        var token = JsonDocument.Parse(app.Phone.Run(() => Preferences.Get("User", ""))).RootElement.GetProperty("UserToken").GetString();
-        var client = new HttpClient { BaseAddress = new Uri(Site(app) + "/api/") };
-        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-        return client;
-    }
 
     /// <summary>The server stand-in's address, where the links it hands out point.</summary>
     static string Site(AppOnPhone app) => app.Server.Urls.First();
@@ -216,7 +192,7 @@ public class MyRequestsTests
     {
         using var app = LoggedIn();
         var body = new StringContent("""{"requestTypeId":101,"idUser":1,"description":"Com foto","attachmentList":["files/foto.png"]}""", Encoding.UTF8, "application/json");
-        var protocol = AsUser(app).PostAsync("requests", body).Result.Content.ReadAsStringAsync().Result;
+        var protocol = app.AsUser().PostAsync("requests", body).Result.Content.ReadAsStringAsync().Result;
         app.Phone.Tap("Minhas solicitações");
 
         app.Phone.Tap("Protocolo: " + protocol);
@@ -269,7 +245,7 @@ public class MyRequestsTests
 
         // Meanwhile the request is cancelled elsewhere.
         var body = new StringContent("""{"IdRequest":"1002","Reason":"Outro motivo"}""", Encoding.UTF8, "application/json");
-        Assert.True(AsUser(app).PostAsync("request-cancel", body).Result.IsSuccessStatusCode);
+        Assert.True(app.AsUser().PostAsync("request-cancel", body).Result.IsSuccessStatusCode);
         app.Phone.Tap("Cancelar");
 
         Assert.Contains("Não é possível reiterar a ocorrência não existe ou está finalizada", app.Screen);

@@ -10,17 +10,12 @@ public class NewRequestTests
 {
     const string Paulista = "Avenida Paulista, 1578 - Bela Vista, São Paulo - SP, 01310-200";
 
-    static AppOnPhone LoggedIn(string location = "-23.5614,-46.6559", string media = null, string cpf = "52998224725", string password = "Senha@123")
-    {
-        var app = new AppOnPhone(s =>
+    static AppOnPhone LoggedIn(string location = "-23.5614,-46.6559", string media = null, string cpf = "52998224725", string password = "Senha@123") =>
+        AppOnPhone.Started(s =>
         {
             s.Location = PhoneSettings.ParseLocation(location);
             s.MediaPath = media;
-        });
-        try { app.LogIn(cpf, password); }
-        catch { app.Dispose(); throw; }
-        return app;
-    }
+        }, app => app.LogIn(cpf, password));
 
     // Home → Nova solicitação → the type: the map page.
     static void OpenMap(AppOnPhone app, string type)
@@ -43,9 +38,7 @@ public class NewRequestTests
     // The server's answer to the app's user, as the app would ask it.
     static JsonElement Get(AppOnPhone app, string path)
     {
-        var user = JsonDocument.Parse(app.Phone.Run(() => Preferences.Get("User", ""))).RootElement;
-        using var client = new HttpClient { BaseAddress = new Uri(app.Server.Urls.First() + "/api/") };
-        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", user.GetProperty("UserToken").GetString());
+        using var client = app.AsUser();
         return JsonDocument.Parse(client.GetStringAsync(path).GetAwaiter().GetResult()).RootElement;
     }
 

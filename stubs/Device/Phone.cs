@@ -1,6 +1,7 @@
 // Phone stand-in: the app's start on this machine, doing what the Android host (MainApplication,
 // MauiAppCompatActivity and MAUI's Android handlers) does and no more: a UI thread, the device's
 // Essentials, MauiProgram.CreateMauiApp(), one window, and a text screen driven by commands.
+using System.Text.RegularExpressions;
 using AlohaKit.Controls;
 using CynoTo.Helpers;
 using HybridWebView;
@@ -216,7 +217,7 @@ public sealed class Phone : IDisposable
         return string.Concat(Layers().Select(l => l.ToString()));
     }
 
-    /// <summary>Taps the first visible button, tappable thing or list row whose text contains <paramref name="text"/>.</summary>
+    /// <summary>Taps the first visible button, tappable thing or list row whose text contains <paramref name="text"/>; "text#n" taps the n-th of them.</summary>
     public void Tap(string text) => Act(top => ScreenWalker.Tap(Find(top, text, LineKind.Button, LineKind.Tap, LineKind.Item, LineKind.Check)));
 
     /// <summary>Types <paramref name="text"/> (in place of what is there) into the entry, editor, search bar or web form field whose placeholder or label contains <paramref name="field"/>.</summary>
@@ -316,6 +317,16 @@ public sealed class Phone : IDisposable
         carousel.Position = position;
     });
 
+    /// <summary>Scrolls the first list on screen to its end, as a swipe up does: a list that loads more near its end is told so.</summary>
+    public void Scroll() => Act(top =>
+    {
+        Touchable(top);
+        var list = top.Lines.Select(l => (l.Target as ScreenWalker.ListRow)?.List).OfType<ItemsView>().FirstOrDefault(l => l is not CarouselView)
+            ?? throw new PhoneException("no list to scroll on screen");
+        if (list.RemainingItemsThreshold >= 0)
+            list.SendRemainingItemsThresholdReached();
+    });
+
     /// <summary>Answers the alert or dialog on top with the button whose text is (or contains) <paramref name="button"/>; "ok"/"cancel" name its accept/cancel button.</summary>
     public void Answer(string button) => Act(top =>
     {
@@ -378,6 +389,7 @@ public sealed class Phone : IDisposable
             case "pick": var (picker, item) = Pair(); Pick(picker, item); break;
             case "check": Check(rest); break;
             case "swipe": Swipe(!rest.Equals("right", StringComparison.OrdinalIgnoreCase)); break;
+            case "scroll": Scroll(); break;
             case "answer": Answer(rest); break;
             case "back": Back(); break;
             case "wait":
@@ -386,7 +398,7 @@ public sealed class Phone : IDisposable
                 break;
             case "screen" or "": break;
             case "quit": return null;
-            default: throw new PhoneException($"unknown command \"{verb}\": tap, type, enter, pick, check, swipe, answer, back, screen, wait, quit");
+            default: throw new PhoneException($"unknown command \"{verb}\": tap, type, enter, pick, check, swipe, scroll, answer, back, screen, wait, quit");
         }
         return Screen();
     }
@@ -401,7 +413,10 @@ public sealed class Phone : IDisposable
     static ScreenLine Find(Layer top, string text, params LineKind[] kinds)
     {
         Touchable(top);
-        return top.Lines.FirstOrDefault(l => kinds.Contains(l.Kind) && l.Text != null && l.Text.Contains(text, StringComparison.OrdinalIgnoreCase))
+        var nth = 1;
+        if (Regex.Match(text, @"^(.+)#(\d+)$") is { Success: true } numbered)
+            (text, nth) = (numbered.Groups[1].Value, int.Parse(numbered.Groups[2].Value));
+        return top.Lines.Where(l => kinds.Contains(l.Kind) && l.Text != null && l.Text.Contains(text, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault()
             ?? throw new PhoneException($"nothing to {(kinds.Length == 1 && kinds[0] == LineKind.Check ? "check" : "tap")} says \"{text}\"");
     }
 

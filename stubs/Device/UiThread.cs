@@ -2,7 +2,7 @@
 // every queued piece of app work in order; it is the SynchronizationContext of that thread and the
 // IDispatcher MAUI hands to every element created on it.
 using System.Collections.Concurrent;
-using System.Diagnostics;
+using System.Diagnostics.Tracing;
 using Microsoft.Maui.Dispatching;
 
 namespace CynoTo.Device;
@@ -15,11 +15,18 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
     readonly Thread thread;
     readonly Action<Exception> crashed;
     int busy;
+    int elsewhere;
     long lastWork = Environment.TickCount64;
+
+    // Set on the UI thread, so it flows with every piece of work the app starts from there (Task.Run,
+    // continuations after ConfigureAwait(false), what an HTTP reply hands on): each time another
+    // thread enters or leaves such work, the count of app work running elsewhere changes.
+    readonly AsyncLocal<UiThread> origin;
 
     public UiThread(Action<Exception> crashed)
     {
         this.crashed = crashed;
+        origin = new AsyncLocal<UiThread>(OriginChanged);
         HttpWatch.Start();
         thread = new Thread(Loop) { IsBackground = true, Name = "phone UI" };
         thread.Start();
@@ -28,6 +35,7 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
     void Loop()
     {
         current = this;
+        origin.Value = this;
         SetSynchronizationContext(this);
         foreach (var work in queue.GetConsumingEnumerable())
         {
@@ -38,6 +46,19 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
                 lastWork = Environment.TickCount64;
                 Interlocked.Decrement(ref busy);
             }
+        }
+    }
+
+    void OriginChanged(AsyncLocalValueChangedArgs<UiThread> change)
+    {
+        if (!change.ThreadContextChanged || Thread.CurrentThread == thread || change.CurrentValue == change.PreviousValue)
+            return;
+        if (change.CurrentValue == this)
+            Interlocked.Increment(ref elsewhere);
+        else if (change.PreviousValue == this)
+        {
+            lastWork = Environment.TickCount64;
+            Interlocked.Decrement(ref elsewhere);
         }
     }
 
@@ -69,16 +90,17 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
     }
 
     /// <summary>
-    /// Waits until no HTTP call is under way and no work has been queued or run for
-    /// <paramref name="quiet"/>, giving up after <paramref name="limit"/>. What an HTTP call or a short
-    /// delay hands back comes as queued work.
+    /// Waits until no HTTP call is under way, no app work is queued or running on any thread (the
+    /// thread pool's queue included, where a reply waits for a free thread on a busy machine) and
+    /// none has run for <paramref name="quiet"/>, giving up after <paramref name="limit"/>.
     /// </summary>
     public void Settle(TimeSpan quiet, TimeSpan limit)
     {
         var end = Environment.TickCount64 + (long)limit.TotalMilliseconds;
         while (Environment.TickCount64 < end)
         {
-            if (Volatile.Read(ref busy) == 0 && Volatile.Read(ref HttpWatch.InFlight) == 0 && Environment.TickCount64 - Math.Max(Volatile.Read(ref lastWork), Volatile.Read(ref HttpWatch.LastStop)) >= quiet.TotalMilliseconds)
+            if (Volatile.Read(ref busy) == 0 && Volatile.Read(ref elsewhere) == 0 && Volatile.Read(ref HttpWatch.InFlight) == 0 && ThreadPool.PendingWorkItemCount == 0
+                && Environment.TickCount64 - Math.Max(Volatile.Read(ref lastWork), Volatile.Read(ref HttpWatch.LastStop)) >= quiet.TotalMilliseconds)
                 return;
             Thread.Sleep(10);
         }
@@ -102,7 +124,13 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
 
     public bool DispatchDelayed(TimeSpan delay, Action action)
     {
-        Task.Delay(delay).ContinueWith(_ => Enqueue(action));
+        // Counts as queued from now: the work is due, only later.
+        Interlocked.Increment(ref busy);
+        Task.Delay(delay).ContinueWith(_ =>
+        {
+            Enqueue(action);
+            Interlocked.Decrement(ref busy);
+        });
         return true;
     }
 
@@ -139,36 +167,35 @@ public sealed class UiThread : SynchronizationContext, IDispatcher, IDisposable
         }
     }
 
-    /// <summary>Counts the HTTP requests under way in this process, from HttpClient's diagnostic events.</summary>
-    sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+    /// <summary>
+    /// Counts the HTTP requests under way in this process from HttpClient's own events, which end
+    /// when the reply's body has been read, not only its headers.
+    /// </summary>
+    sealed class HttpWatch : EventListener
     {
         public static int InFlight;
         public static long LastStop;
 
-        static HttpWatch() => DiagnosticListener.AllListeners.Subscribe(new HttpWatch());
+        static readonly HttpWatch instance = new();
 
         public static void Start() { }
 
-        public void OnNext(DiagnosticListener listener)
+        protected override void OnEventSourceCreated(EventSource source)
         {
-            if (listener.Name == "HttpHandlerDiagnosticListener")
-                listener.Subscribe(this);
+            if (source.Name == "System.Net.Http")
+                EnableEvents(source, EventLevel.Informational);
         }
 
-        public void OnNext(KeyValuePair<string, object> e)
+        protected override void OnEventWritten(EventWrittenEventArgs e)
         {
-            if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+            if (e.EventName == "RequestStart")
                 Interlocked.Increment(ref InFlight);
-            else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+            else if (e.EventName == "RequestStop")
             {
                 Volatile.Write(ref LastStop, Environment.TickCount64);
                 Interlocked.Decrement(ref InFlight);
             }
         }
-
-        public void OnCompleted() { }
-
-        public void OnError(Exception error) { }
     }
 
     /// <summary>MAUI asks this for the dispatcher of the thread an element is made on: the UI thread has one, others none.</summary>

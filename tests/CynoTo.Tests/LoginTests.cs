@@ -59,12 +59,11 @@ public class LoginTests
         http.GetAsync("http://127.0.0.1:5080/api/auth/logout/1").Result.EnsureSuccessStatusCode();
     }
 
-    /// <summary>Taps the n-th "Editar" of the profile (one per field) once no field is being saved.</summary>
+    /// <summary>Taps the profile's "Editar" of field <paramref name="n"/> (from 0) once no field is being saved.</summary>
     static void TapEdit(AppOnPhone app, int n)
     {
         SpinWait.SpinUntil(() => !app.Screen.Contains("[Button] Salvar"), 15000);
-        var button = (Button)app.Phone.Layers().Last().Lines.Where(l => l.Text == "Editar").ElementAt(n).Target;
-        app.Phone.Run(() => button.SendClicked());
+        app.Phone.Tap("Editar#" + (n + 1));
     }
 
     static void EditProfileField(AppOnPhone app, int n, string field, string value)

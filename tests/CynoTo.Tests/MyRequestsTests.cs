@@ -304,6 +304,26 @@ public class MyRequestsTests
     }
 
     [Fact]
+    public void ScrollingMyRequestsToItsEndLoadsTheNextPage()
+    {
+        using var app = LoggedIn();
+        var user = app.AsUser();
+        // Nine more requests, made on the user's other device: twelve in all.
+        for (var i = 0; i < 9; i++)
+            Assert.True(user.PostAsync("requests", new StringContent("""{"IdUser":1,"RequestTypeId":101,"Description":"Outro buraco"}""", Encoding.UTF8, "application/json")).Result.IsSuccessStatusCode);
+        var newestFirst = JsonDocument.Parse(user.GetStringAsync("our-requests/1?page=1&size=100").Result).RootElement
+            .EnumerateArray().Select(r => r.GetProperty("idRequest").GetInt32().ToString()).ToList();
+        List<string> shown() => app.Screen.Split('\n').Select(l => System.Text.RegularExpressions.Regex.Match(l, @"^\[Item\].*Protocolo: (\d+)")).Where(m => m.Success).Select(m => m.Groups[1].Value).ToList();
+
+        app.Phone.Tap("Minhas solicitações");
+        Assert.Equal(newestFirst.Take(10), shown());
+        app.Phone.Scroll();
+        Assert.Equal(newestFirst, shown());
+        Assert.Equal(12, newestFirst.Count);
+        app.AssertNoCrash();
+    }
+
+    [Fact]
     public void ARefusedTokenOnTheListLogsTheUserOutToTheIntroduction()
     {
         using var app = LoggedIn();

@@ -361,10 +361,13 @@ public sealed class Phone : IDisposable
             Write("[back] leaves the app");
     });
 
+    /// <summary>How long <see cref="WaitFor"/> waits by default: the slowest step (a 12 MB upload on a busy machine) fits in it.</summary>
+    public TimeSpan WaitLimit { get; set; } = TimeSpan.FromSeconds(60);
+
     /// <summary>Lets the UI settle until <paramref name="text"/> is on screen; false when it doesn't come in time.</summary>
     public bool WaitFor(string text, TimeSpan? timeout = null)
     {
-        var end = DateTime.UtcNow + (timeout ?? Limit);
+        var end = DateTime.UtcNow + (timeout ?? WaitLimit);
         do
         {
             Settle();

@@ -23,8 +23,7 @@ public class MoreTests
     }
 
     /// <summary>
-    /// Lets the page load until the expected text shows and no loading spinner is left: pages load on
-    /// worker threads too, which the phone does not wait for.
+    /// Lets the page load until the expected text shows and no loading spinner is left (bounded).
     /// </summary>
     static void WaitLoaded(AppOnPhone app, string expected)
     {

@@ -27,9 +27,7 @@ public class MoreTests
     /// </summary>
     static void WaitLoaded(AppOnPhone app, string expected)
     {
-        var end = DateTime.UtcNow.AddSeconds(15);
-        while (!(app.Phone.WaitFor(expected) && !app.Screen.Contains("--- loading")) && DateTime.UtcNow < end)
-            Thread.Sleep(100);
+        app.Phone.WaitFor(expected);
         Assert.True(app.Screen.Contains(expected) && !app.Screen.Contains("--- loading"), app.Screen);
     }
 

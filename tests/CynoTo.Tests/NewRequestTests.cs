@@ -33,6 +33,17 @@ public class NewRequestTests
         app.Phone.Tap("Confirmar");
     }
 
+    // From Home: a street-light request at the map's centre, with a description and the camera's photo, sent.
+    static void SendWithPhoto(AppOnPhone app, string description)
+    {
+        OpenMap(app, "LÂMPADA APAGADA");
+        ConfirmPlace(app);
+        app.Phone.Type("Descreva a sua solicitação", description);
+        app.Phone.Tap("Adicionar anexo");
+        app.Phone.Tap("camera");
+        app.Phone.Tap("Continuar");
+    }
+
     static void GoToRoute(AppOnPhone app, string route) => app.Phone.Run(() => Shell.Current.GoToAsync(route));
 
     // The server's answer to the app's user, as the app would ask it.
@@ -161,12 +172,7 @@ public class NewRequestTests
     public void SaveUploadsThePhotoShowsTheProtocolAndTheRequestIsListed()
     {
         using var app = LoggedIn(media: TempFile(".jpg", 4096));
-        OpenMap(app, "LÂMPADA APAGADA");
-        ConfirmPlace(app);
-        app.Phone.Type("Descreva a sua solicitação", "Lâmpada piscando");
-        app.Phone.Tap("Adicionar anexo");
-        app.Phone.Tap("camera");
-        app.Phone.Tap("Continuar");
+        SendWithPhoto(app, "Lâmpada piscando");
 
         Assert.Contains("Protocolo: 1004", app.Screen);
         var photo = Get(app, "request-attachments/1004")[0].GetString();
@@ -200,12 +206,7 @@ public class NewRequestTests
     {
         // Over the server's 10 MB attachment limit: the upload is refused, the request itself would fit.
         using var app = LoggedIn(media: TempFile(".jpg", 12_000_000));
-        OpenMap(app, "LÂMPADA APAGADA");
-        ConfirmPlace(app);
-        app.Phone.Type("Descreva a sua solicitação", "Foto grande");
-        app.Phone.Tap("Adicionar anexo");
-        app.Phone.Tap("camera");
-        app.Phone.Tap("Continuar");
+        SendWithPhoto(app, "Foto grande");
 
         Assert.True(app.Phone.WaitFor("não foi possível salvar seus dados"));
         app.Phone.Answer("cancel");

@@ -140,7 +140,7 @@ public partial class App : Application
                     }
                     else
                     {
-                        Thread.CurrentThread.Abort();
+                        Environment.Exit(0);
                     }
 
                 }

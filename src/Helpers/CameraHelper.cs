@@ -29,12 +29,12 @@ public class CameraHelper
                 if (result == null) throw new Exception(CynoTo.Strings.ErrorStrings.ImageNotSelected);
 
                 // Copying into the cache keeps the file readable after the picker result is gone;
-                // an existing file with the same name is overwritten in place.
+                // an existing file with the same name is replaced.
                 var localFilePath = Path.Combine(FileSystem.CacheDirectory, result.FileName);
 
                 using (var sourceStream = await result.OpenReadAsync())
                 {
-                    using (var localFileStream = File.OpenWrite(localFilePath))
+                    using (var localFileStream = File.Create(localFilePath))
                     {
                         await sourceStream.CopyToAsync(localFileStream);                      
                         return localFilePath;

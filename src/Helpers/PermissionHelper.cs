@@ -41,8 +41,7 @@ namespace CynoTo.Helpers
         }
 
         /// <summary>
-        /// Same flow as location, but for notifications; the rationale reuses the location message
-        /// text.
+        /// Same flow as location, but for notifications.
         /// </summary>
         public static async Task<PermissionStatus> CheckAndRequestNotificationPermission()
         {
@@ -59,7 +58,7 @@ namespace CynoTo.Helpers
 
             if (ShouldShowRationale(typeof(Permissions.PostNotifications)))
             {
-                await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.AskingLocationPermission, AlertStrings.DisplayOkButton);
+                await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, AlertStrings.AskingNotificationPermission, AlertStrings.DisplayOkButton);
             }
 
             status = await Request(typeof(Permissions.PostNotifications));

@@ -93,6 +93,15 @@ namespace CynoTo.Strings {
         }
         
         /// <summary>
+        ///   Pesquisa uma cadeia de caracteres localizada semelhante a Para receber avisos sobre as suas solicitações você precisa autorizar as notificações.
+        /// </summary>
+        internal static string AskingNotificationPermission {
+            get {
+                return ResourceManager.GetString("AskingNotificationPermission", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Pesquisa uma cadeia de caracteres localizada semelhante a Para solicitar um serviço mobile você precisa autorizar o uso da galeria.
         /// </summary>
         internal static string AskingStoragePermission {

@@ -148,7 +148,7 @@ namespace CynoTo.ViewModels
                 if (check == 1)
                 {
                     // Loops until the installed version meets the minimum: each pass shows the
-                    // alert, opens the store, then fetches the configuration again. If
+                    // alert, opens the store, then fetches the configuration again. While
                     // checkVersion keeps returning 1, the user cannot get past this screen.
                     while (check == 1)
                     {
@@ -162,9 +162,10 @@ namespace CynoTo.ViewModels
                             await Launcher.OpenAsync("https://apps.apple.com/br/app/cityservices/id0000000000");
                         }
                         await getVersion();
-                        // stringVersion is not read again from the newly saved configuration, so
-                        // this compares against the minimum captured before the loop. Only the
-                        // installed version changing can end the loop.
+                        // The minimum is read again from the newly saved configuration, so the
+                        // loop ends once the server no longer asks for a newer version.
+                        appConfigurationModel = JsonConvert.DeserializeObject<AppConfigurationModel>(Microsoft.Maui.Storage.Preferences.Get(PreferenceStrings.Configuration, ""));
+                        stringVersion = DeviceInfo.Platform == DevicePlatform.Android ? appConfigurationModel.AndroidVersion : appConfigurationModel.IosVersion;
                         check = checkVersion(stringVersion);
 
 
@@ -252,8 +253,8 @@ namespace CynoTo.ViewModels
             request.HasDynamicForm = true;
             request.Address = new AddressModel();
             // Fixed coordinates. This report type skips picking a location.
-            request.Address.Latitude = -43;
-            request.Address.Longitude = -23;
+            request.Address.Latitude = -23;
+            request.Address.Longitude = -43;
             
             // Assigns the generated backing field directly, so no property-changed notification is
             // raised for User.

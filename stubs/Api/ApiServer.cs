@@ -559,7 +559,7 @@ public static class ApiServer
 
     // The app formats coordinates in its current culture, so pt-BR sends a decimal comma.
     static bool TryParseCoordinate(string? text, out double value) =>
-        double.TryParse(text?.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+        double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
     const CompareOptions Loose = CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace;
 

@@ -30,7 +30,7 @@ public sealed class AppOnPhone : IDisposable
         Phone = new Phone(Settings);
     }
 
-    // The server's alert shows at the first start only: the app keeps in Preferences that it was shown.
+    // The server's alert shows once at each start, until the user opts out.
     bool alertDue = true;
 
     public string Screen => Phone.Screen();
@@ -65,7 +65,7 @@ public sealed class AppOnPhone : IDisposable
     {
         Phone.Dispose();
         Phone = new Phone(Settings);
-        alertDue = false;
+        alertDue = true;
     }
 
     /// <summary>Closes the alert popup that the seeded server sends, at the first start.</summary>

@@ -130,6 +130,13 @@ public class MoreTests
 
         app.Phone.Tap("Voltar");
         Assert.Contains("[Item] Sobre o aplicativo", app.Screen);
+
+        // With the server gone the load fails; a search then finds nothing.
+        app.Server.StopAsync().GetAwaiter().GetResult();
+        app.Phone.Tap("Dúvidas frequentes");
+        app.Phone.Answer("ok");
+        app.Phone.Type("Perguntas", "cancelar");
+        Assert.Equal(0, Rows(app));
         app.AssertNoCrash();
     }
 
@@ -192,6 +199,13 @@ public class MoreTests
         Assert.Contains("Obrigado por responder nossa pesquisa!", app.Screen);
         app.Phone.Answer("Ok");
         Assert.Contains("[Item] Avaliar o aplicativo", app.Screen);
+
+        // With no stored user the survey is saved all the same.
+        app.Phone.Run(() => Microsoft.Maui.Storage.Preferences.Remove("User"));
+        Rate(app);
+        app.Phone.Check("Não");
+        app.Phone.Tap("Enviar");
+        Assert.Contains("Obrigado por responder nossa pesquisa!", app.Screen);
         app.AssertNoCrash();
     }
 

@@ -144,8 +144,9 @@ public class MyRequestsTests
         app.Phone.Tap("Filtrar");
         Assert.NotNull(Row(app, "1001"));
 
-        // A year picked before the month is kept.
+        // A year picked before the month is kept; the list reaches the current year.
         app.Phone.Tap("Filtrar");
+        app.Phone.Pick("Ano", DateTime.Now.Year.ToString());
         app.Phone.Pick("Ano", "2024");
         app.Phone.Pick("Mês", "Maio");
         Assert.Contains("[Picker Ano] 2024", app.Screen);
@@ -154,8 +155,12 @@ public class MyRequestsTests
         Assert.Null(Row(app, "1002"));
         app.Phone.Tap("Filtrar");
 
-        // The keyboard's return key in the protocol field goes to that request.
+        // The keyboard's return key in the protocol field goes to that request; a number too long
+        // for a protocol leaves the popup open.
         app.Phone.Tap("Filtrar");
+        app.Phone.Type("protocolo", "99999999999");
+        app.Phone.Enter("protocolo");
+        Assert.Contains("--- popup ---", app.Screen);
         app.Phone.Type("protocolo", "1001");
         app.Phone.Enter("protocolo");
         Assert.Contains("Lâmpada do poste em frente ao número 1578 apagada.", app.Screen);
@@ -209,6 +214,16 @@ public class MyRequestsTests
         Assert.DoesNotContain("Vistoria interna agendada.", screen);
         app.Phone.Tap("Encaminhada à equipe");
         Assert.Contains("[Web] Encaminhada à equipe de iluminação.", app.Screen);
+
+        // A history the server refuses shows the failure and leaves no loading over the page.
+        app.Phone.Back();
+        app.Phone.Back();
+        var user = app.Phone.Run(() => Preferences.Get("User", ""));
+        app.Phone.Run(() => Preferences.Set("User", user.Replace(JsonDocument.Parse(user).RootElement.GetProperty("UserToken").GetString(), "expired")));
+        app.Phone.Tap("Histórico");
+        Assert.Contains("Serviço indisponivel, favor tentar mais tarde", app.Screen);
+        app.Phone.Answer("ok");
+        Assert.DoesNotContain("--- loading", app.Screen);
         app.AssertNoCrash();
     }
 
@@ -274,6 +289,9 @@ public class MyRequestsTests
         app.Phone.Tap("camera");
         app.Phone.Tap("Imagem 2");
         app.Phone.Tap("gallery");
+        // A second photo in the same slot replaces the first.
+        app.Phone.Tap("Imagem 2");
+        app.Phone.Tap("gallery");
         app.Phone.Tap("Complementar");
         Assert.Contains("Solicitação registrada com sucesso!", app.Screen);
         app.Phone.Tap("Voltar ao início");
@@ -284,6 +302,7 @@ public class MyRequestsTests
         app.Phone.Tap("Histórico");
         app.Phone.Tap("Mais entulho hoje");
         Assert.Contains("Anexo 2", app.Screen);
+        Assert.DoesNotContain("Anexo 3", app.Screen);
         app.Phone.Tap("Anexo 1");
         Assert.Contains(app.Phone.Log, l => l.StartsWith($"[opens] {Site(app)}/files/") && l.EndsWith(".png"));
         app.AssertNoCrash();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Headers;
 using System.Text.Json;
 using CynoTo.Device;
@@ -125,6 +126,25 @@ public class NewRequestTests
         ConfirmPlace(app);
         Assert.Contains("Descreva a sua solicitação", app.Screen);
         app.AssertNoCrash();
+    }
+
+    [Fact]
+    public void APhoneInBrazilianPortugueseFindsTheAddressAtTheMapsCentre()
+    {
+        // pt-BR writes a decimal comma; the server reads coordinates with a dot.
+        var culture = CultureInfo.DefaultThreadCurrentCulture;
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.GetCultureInfo("pt-BR");
+        try
+        {
+            using var app = LoggedIn();
+            OpenMap(app, "LÂMPADA APAGADA");
+            ConfirmPlace(app);
+            Assert.Contains("Descreva a sua solicitação", app.Screen);
+        }
+        finally
+        {
+            CultureInfo.DefaultThreadCurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -19,7 +19,7 @@ namespace CynoTo.Services.Address
         /// </summary>
         public async System.Threading.Tasks.Task<CynoTo.Models.Address.AddressModel> GetAddressByLatLong(Microsoft.Maui.Devices.Sensors.Location position)
         {
-            var response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.SearchAddressByLatLong, position.Latitude, position.Longitude));
+            var response = await client.GetAsync(string.Format(System.Globalization.CultureInfo.InvariantCulture, configuration.BaseServicesEndpoints.SearchAddressByLatLong, position.Latitude, position.Longitude));
             if (response.IsSuccessStatusCode)
             {
                 var x = Newtonsoft.Json.JsonConvert.DeserializeObject<CynoTo.Models.Address.AddressModel>(await response.Content.ReadAsStringAsync());
@@ -53,8 +53,8 @@ namespace CynoTo.Services.Address
         /// </summary>
         public async System.Threading.Tasks.Task<CynoTo.Models.Address.AddressModel> GetByAddress(string endereco)
         {
-            // The text is formatted into the endpoint as it stands, with no escaping applied here.
-            var response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.SearchAddress, endereco));
+            // The text is escaped as a query value before it goes into the endpoint.
+            var response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.SearchAddress, Uri.EscapeDataString(endereco)));
             if (response.IsSuccessStatusCode)
             {
                 var x = Newtonsoft.Json.JsonConvert.DeserializeObject<CynoTo.Models.Address.AddressModel>(await response.Content.ReadAsStringAsync());
@@ -82,7 +82,7 @@ namespace CynoTo.Services.Address
         /// </summary>
         public async System.Threading.Tasks.Task<List<CynoTo.Models.Address.AddressModel>> GetAutoComplete(string endereco)
         {
-            var response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.AutoComplete, endereco));
+            var response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.AutoComplete, Uri.EscapeDataString(endereco)));
             if (response.IsSuccessStatusCode)
             {
                 return Newtonsoft.Json.JsonConvert.DeserializeObject<List<CynoTo.Models.Address.AddressModel>>(await response.Content.ReadAsStringAsync());

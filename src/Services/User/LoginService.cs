@@ -30,8 +30,9 @@ namespace CynoTo.Services.User
         /// </summary>
         public async Task<UserModel> Login(string auth, string token)
         {
-            // Calling this twice on the same instance adds a second Authorization value rather
-            // than replacing the first.
+            // A second call on the same instance replaces the headers of the first.
+            this.client.DefaultRequestHeaders.Remove(HeaderValueStrings.Authorization);
+            this.client.DefaultRequestHeaders.Remove(HeaderValueStrings.FireBaseToken);
             this.client.DefaultRequestHeaders.Add(HeaderValueStrings.Authorization, string.Format(HeaderValueStrings.Basic, auth));
             
             // The token header is sent only when a token is given; a null or empty token leaves it
@@ -93,6 +94,7 @@ namespace CynoTo.Services.User
             // no request was sent.
             if (authResult.Properties.TryGetValue("code", out code))
             {
+                client.DefaultRequestHeaders.Remove(HeaderValueStrings.Authorization);
                 client.DefaultRequestHeaders.Add(HeaderValueStrings.Authorization, string.Format(HeaderValueStrings.Basic, string.Empty));
 
                 // The code is URL-encoded before being placed in the query string.

@@ -17,9 +17,8 @@ namespace CynoTo.Services.User
 
         public async Task RecoveryPassword(string email)
         {
-            // The email goes into the URL by plain formatting and is not encoded, and the request
-            // has no body.
-            HttpResponseMessage response = await client.PostAsync(string.Format(configuration.BaseServicesEndpoints.PasswordRecovery, email), null);
+            // The email goes into the URL encoded as a query value, and the request has no body.
+            HttpResponseMessage response = await client.PostAsync(string.Format(configuration.BaseServicesEndpoints.PasswordRecovery, Uri.EscapeDataString(email)), null);
 
             if (!response.IsSuccessStatusCode)
             {

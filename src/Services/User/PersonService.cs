@@ -26,8 +26,7 @@ namespace CynoTo.Services.User
         {
             HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.PersonByCpf, cpf, birthDate));
 
-            // Only 200 is treated as a found person; a 204 means no match and is raised with an
-            // empty message.
+            // Only 200 is treated as a found person; a 204 means no match and gives null.
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 string content = await response.Content.ReadAsStringAsync();
@@ -35,7 +34,7 @@ namespace CynoTo.Services.User
             }
             else if (response.StatusCode == HttpStatusCode.NoContent)
             {
-                throw new ExceptionHelper(response.StatusCode, "");
+                return null;
             }
             else
             {
@@ -45,11 +44,11 @@ namespace CynoTo.Services.User
         }
 
         /// <summary>
-        /// Follows the same rules as the CPF lookup, and the email is not URL-encoded.
+        /// Follows the same rules as the CPF lookup; the email is URL-encoded.
         /// </summary>
         public async Task<UserModel> GetPersonByEmail(string email)
         {
-            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.PersonByEmail, email));
+            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.PersonByEmail, Uri.EscapeDataString(email)));
 
             if (response.StatusCode == HttpStatusCode.OK)
             {
@@ -58,7 +57,7 @@ namespace CynoTo.Services.User
             }
             else if (response.StatusCode == HttpStatusCode.NoContent)
             {                
-                throw new ExceptionHelper(response.StatusCode, "");
+                return null;
             }
             else
             {
@@ -104,8 +103,9 @@ namespace CynoTo.Services.User
         /// </summary>
         public async Task<bool> ResolveConflictUserIdCarioca(CynoTo.User.Models.ResolveConflictModel user)
         {
-            // This adds another Authorization value to the shared client's default headers, on top
-            // of any added before.
+            // This replaces any Authorization value added to the shared client's default headers
+            // before.
+            client.DefaultRequestHeaders.Remove(GeneralStrings.Authorization);
             client.DefaultRequestHeaders.Add(GeneralStrings.Authorization, string.Format(GeneralStrings.Basic, string.Empty));
 
             JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings

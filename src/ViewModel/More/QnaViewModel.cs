@@ -78,7 +78,7 @@ namespace CynoTo.ViewModel.More
         {
             if (!string.IsNullOrEmpty(SearchText))
             {
-                Model = new ObservableCollection<QnaModel>(ModelBackup
+                Model = new ObservableCollection<QnaModel>((ModelBackup ?? [])
                         .Where(x =>
                             x.question.ToLower().Contains(SearchText.ToLower()) ||
                            x.answer.ToLower().Contains(SearchText.ToLower()))

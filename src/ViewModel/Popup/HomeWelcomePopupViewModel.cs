@@ -15,8 +15,8 @@ namespace CynoTo.ViewModel.Popup
         /// </summary>
         const string DONT_SHOW_ALERT_KEY = "DontShowAlertPopup";
         /// <summary>
-        /// Stored in Preferences like the mute flag, so it stays set after a restart until
-        /// ResetDontShowPreference removes it.
+        /// Stored in Preferences like the mute flag, and removed when the app is opened again, so
+        /// each session shows the popup once.
         /// </summary>
         const string POPUP_SHOWN_THIS_SESSION_KEY = "PopupShownThisSession";
         const string APP_WAS_OPENED_KEY = "AppWasOpenedOrResumed";
@@ -98,6 +98,7 @@ namespace CynoTo.ViewModel.Popup
         public static void MarkAppOpenedOrResumed()
         {
             _isInternalNavigation = false;
+            Preferences.Remove(POPUP_SHOWN_THIS_SESSION_KEY);
         }
     }
 }

@@ -50,6 +50,7 @@ public partial class RequestContentViewModel(IConnectivity connectivity, IConfig
         }
         catch (Exception ex)
         {
+            UserDialogs.Instance.HideHud();
             await AlertHelper.DisplayAlert(Strings.AlertStrings.GeneralErrorTitle, ex.Message, Strings.AlertStrings.DisplayOkButton);
             await ShellNavigationHelper.GoBack();
         }

@@ -227,6 +227,7 @@ namespace CynoTo.ViewModel.Request
             }
             catch (Exception exc)
             {
+                await AlertHelper.DisplayAlert(Strings.AlertStrings.GeneralErrorTitle, exc.Message, Strings.AlertStrings.DisplayOkButton);
                 return;
             }
             finally

@@ -54,6 +54,7 @@ public partial class TopRequestViewModel : BaseViewModel
                 }
                 else
                 {
+                    SelectedItem = null;
                     return;
                 }
             }
@@ -120,13 +121,17 @@ public partial class TopRequestViewModel : BaseViewModel
         }
         catch (ExceptionHelper ex)
         {
-            // Only a 401 signs the user out. Other ExceptionHelper codes show nothing.
+            // Only a 401 signs the user out. Other ExceptionHelper codes show the general error.
             if (ex.ErrorCode == HttpStatusCode.Unauthorized)
             {
                 MainThread.BeginInvokeOnMainThread(async () =>
                 {
                     await InvalidUser();
                 });
+            }
+            else
+            {
+                await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, ErrorStrings.GeneralServiceError, AlertStrings.DisplayOkButton);
             }
         }
         catch (Exception ex)

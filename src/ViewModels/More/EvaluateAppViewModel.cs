@@ -309,11 +309,11 @@ namespace CynoTo.ViewModels.More
                 return;
             }
 
-            // Reads the signed-in user from the "User" preference; if that is empty or not valid
-            // JSON, user is not populated and reading IdUser fails before IsBusy is set.
+            // Reads the signed-in user from the "User" preference; with none stored, the survey is
+            // sent with user id 0.
             var user = JsonConvert.DeserializeObject<UserModel>(Preferences.Get("User", ""));
 
-            Model.idUser = user.IdUser;
+            Model.idUser = user?.IdUser ?? 0;
             // The platform is sent lowercased, for example "android" or "ios".
             Model.platform = Device.RuntimePlatform.ToLower();
             IsBusy = true;

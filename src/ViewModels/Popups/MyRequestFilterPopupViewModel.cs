@@ -141,9 +141,9 @@ namespace CynoTo.ViewModels.Popups
         void CreateYearList () 
         {
             YearList = new ObservableCollection<string>();
-            // Years 2010 through 2024 inclusive (15 entries), stored as strings and parsed back
+            // Years 2010 through the current year inclusive, stored as strings and parsed back
             // with int.Parse in Complete.
-            for (int i = 2010; i <= 2024; i++)
+            for (int i = 2010; i <= DateTime.Now.Year; i++)
             {
                 YearList.Add(i.ToString());
             }
@@ -245,11 +245,10 @@ namespace CynoTo.ViewModels.Popups
                 return;
             }
 
-			// The protocol is read only when no status and no complete date are given. int.Parse
-			// throws on non-numeric or out-of-range text.
-			if (!string.IsNullOrEmpty(ProtocolToSearch))
+			// The protocol is read only when no status and no complete date are given. Non-numeric
+			// or out-of-range text leaves the popup open, as an empty field does.
+			if (int.TryParse(ProtocolToSearch, out var request))
 			{
-				var request = int.Parse(ProtocolToSearch);
 				// The popup closes with an int here, not a string, so the caller can tell a
 				// protocol lookup from a filter.
 				view.Close(request);

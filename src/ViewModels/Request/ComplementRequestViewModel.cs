@@ -103,11 +103,13 @@ namespace CynoTo.ViewModels.Request
                         switch (x)
                         {
                             // 1 takes a photo with the camera and 2 picks one from the gallery; an
-                            // empty path means the user cancelled, so nothing is added.
+                            // empty path means the user cancelled, so nothing is added. A new photo
+                            // in a slot replaces the slot's earlier one.
                             case 1:
                                 var pathPhoto = await CameraHelper.TakePhoto();
                                 if (!string.IsNullOrEmpty(pathPhoto))
                                 {
+                                    if (imageField.Source is FileImageSource previous) ImagesPath.Remove(previous.File);
                                     ImagesPath.Add(pathPhoto);
                                     imageField.Source = pathPhoto;
                                 }
@@ -116,6 +118,7 @@ namespace CynoTo.ViewModels.Request
                                 var pathFile = await CameraHelper.PickPhoto();
                                 if (!string.IsNullOrEmpty(pathFile))
                                 {
+                                    if (imageField.Source is FileImageSource previous) ImagesPath.Remove(previous.File);
                                     ImagesPath.Add(pathFile);
                                     imageField.Source = pathFile;
                                 }

@@ -44,87 +44,95 @@ public partial class HistoricDetailsViewModel : BaseViewModel
 
         this.IsLoading = true;
 
-        RequestHistoricService service = new(appConfiguration);
-
-        service.AddUserHeaders();
-
-        var historicList = await service.GetHistoric(IdRequest);
-
-        // The service list is reversed so that entries appear in the opposite order from the one
-        // returned; this runs before filtering, so the kept entries stay in that reversed order.
-        historicList = historicList.AsEnumerable().Reverse().ToList();
-
-        // Walking backwards lets RemoveAt drop entries with ExibeStatus false without skipping the
-        // element that shifts into the removed slot.
-        for (int i = historicList.Count - 1; i >= 0; i--)
+        try
         {
-            if (historicList[i].ExibeStatus == false)
-                historicList.RemoveAt(i);
-        }
+            RequestHistoricService service = new(appConfiguration);
 
-        var movModel = new ObservableCollection<HistoricModel>();
+            service.AddUserHeaders();
 
-        foreach (var historic in historicList)
-        {
-            // One request per remaining history entry, awaited in sequence, so load time grows
-            // with the number of entries.
-            var attachmentsStatus = await service.GetHistoricAttachments(this.IdRequest, historic.Id);
-            var attachmentsDisplayList = new List<string>();
-            bool isVisibleAttachmentDisplay = false;
+            var historicList = await service.GetHistoric(IdRequest);
 
-            if (attachmentsStatus.Count > 0)
+            // The service list is reversed so that entries appear in the opposite order from the one
+            // returned; this runs before filtering, so the kept entries stay in that reversed order.
+            historicList = historicList.AsEnumerable().Reverse().ToList();
+
+            // Walking backwards lets RemoveAt drop entries with ExibeStatus false without skipping the
+            // element that shifts into the removed slot.
+            for (int i = historicList.Count - 1; i >= 0; i--)
             {
-                isVisibleAttachmentDisplay = true;
+                if (historicList[i].ExibeStatus == false)
+                    historicList.RemoveAt(i);
+            }
 
-                for (int i = 0; i < attachmentsStatus.Count; i++)
+            var movModel = new ObservableCollection<HistoricModel>();
+
+            foreach (var historic in historicList)
+            {
+                // One request per remaining history entry, awaited in sequence, so load time grows
+                // with the number of entries.
+                var attachmentsStatus = await service.GetHistoricAttachments(this.IdRequest, historic.Id);
+                var attachmentsDisplayList = new List<string>();
+                bool isVisibleAttachmentDisplay = false;
+
+                if (attachmentsStatus.Count > 0)
                 {
-                    // Labels are one-based: three attachments give "Anexo 1", "Anexo 2", "Anexo
-                    // 3".
-                    attachmentsDisplayList.Add($"Anexo {i + 1}");
+                    isVisibleAttachmentDisplay = true;
+
+                    for (int i = 0; i < attachmentsStatus.Count; i++)
+                    {
+                        // Labels are one-based: three attachments give "Anexo 1", "Anexo 2", "Anexo
+                        // 3".
+                        attachmentsDisplayList.Add($"Anexo {i + 1}");
+                    }
+                }
+
+                movModel.Add(new HistoricModel
+                {
+                    Status = historic.Status,
+                    Descricao = historic.Resposta,
+                    Data = historic.DataAlteracao,
+                    MotivoReiteracao = historic.MotivoReiteracao,
+                    ExibeStatus = historic.ExibeStatus,
+                    ExibeResposta = historic.ExibeResposta,
+                    HistoricAttachmentsList = attachmentsStatus,
+                    HistoricAttachmentsTitleList = attachmentsDisplayList,
+                    IsVisibleAttachmentHistoricTitle = isVisibleAttachmentDisplay
+                });
+            }
+
+            // Model is replaced in one assignment, so the view sees the whole history at once rather
+            // than item by item.
+            this.Model = movModel;
+
+            var attachmentsRequestList = await service.GetRequestAttachments(this.IdRequest);
+
+            this.AttachmentsList = new ObservableCollection<string>(attachmentsRequestList);
+
+            // The label list is recreated on every load, so repeated loads never append duplicate
+            // labels.
+            this.AttachmentsDisplayList = [];
+
+            if (this.AttachmentsList.Count > 0)
+            {
+                this.IsVisibleAttachmentTitle = true;
+
+                for (int i = 0; i < AttachmentsList.Count; i++)
+                {
+                    this.AttachmentsDisplayList.Add($"Anexo {i + 1}");
                 }
             }
-
-            movModel.Add(new HistoricModel
-            {
-                Status = historic.Status,
-                Descricao = historic.Resposta,
-                Data = historic.DataAlteracao,
-                MotivoReiteracao = historic.MotivoReiteracao,
-                ExibeStatus = historic.ExibeStatus,
-                ExibeResposta = historic.ExibeResposta,
-                HistoricAttachmentsList = attachmentsStatus,
-                HistoricAttachmentsTitleList = attachmentsDisplayList,
-                IsVisibleAttachmentHistoricTitle = isVisibleAttachmentDisplay
-            });
         }
-
-        // Model is replaced in one assignment, so the view sees the whole history at once rather
-        // than item by item.
-        this.Model = movModel;
-
-        var attachmentsRequestList = await service.GetRequestAttachments(this.IdRequest);
-
-        this.AttachmentsList = new ObservableCollection<string>(attachmentsRequestList);
-
-        // The label list is recreated on every load, so repeated loads never append duplicate
-        // labels.
-        this.AttachmentsDisplayList = [];
-
-        if (this.AttachmentsList.Count > 0)
+        catch (Exception)
         {
-            this.IsVisibleAttachmentTitle = true;
-
-            for (int i = 0; i < AttachmentsList.Count; i++)
-            {
-                this.AttachmentsDisplayList.Add($"Anexo {i + 1}");
-            }
+            await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, ErrorStrings.GeneralServiceError, AlertStrings.DisplayOkButton);
         }
+        finally
+        {
+            // The hud and IsLoading are cleared whether the calls succeed or fail.
+            UserDialogs.Instance.HideHud();
 
-        // The hud and IsLoading are only cleared when every call succeeds; an exception leaves
-        // them set.
-        UserDialogs.Instance.HideHud();
-
-        this.IsLoading = false;
+            this.IsLoading = false;
+        }
     }
 
     [RelayCommand]

@@ -109,7 +109,7 @@ public partial class RequestCancelViewModel : BaseViewModel, IQueryAttributable
                 };
 
                 await service.CancelRequest(cancelRequestModel);
-                await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, "Solicitação cancelada com sucesso!", AlertStrings.DisplayOkButton);
+                await AlertHelper.DisplayAlert(AlertStrings.GeneralAttentionTitle, "Solicitação cancelada com sucesso!", AlertStrings.DisplayOkButton);
                 await ShellNavigationHelper.GoBackToRoot();
             }
             catch (ExceptionHelper ex)

@@ -96,8 +96,7 @@ namespace CynoTo.ViewModels.Request
             IsBusy = true;
             RequestModel.RequestFormUrlResult = obj;
             // Navigation is posted to the main thread because this callback can arrive from the
-            // web view off the UI thread. IsBusy stays true here, since nothing in this method
-            // resets it.
+            // web view off the UI thread. IsBusy is reset once the navigation returns.
             MainThread.BeginInvokeOnMainThread(async () =>
             {
                 UserDialogs.Instance.Loading(GeneralStrings.Loading);
@@ -105,6 +104,7 @@ namespace CynoTo.ViewModels.Request
                 {
                     {"RequestModel", RequestModel}
                 });
+                IsBusy = false;
             });
         }
     }

@@ -25,6 +25,13 @@ public class MyRequestsTests
     /// <summary>The server stand-in's address, where the links it hands out point.</summary>
     static string Site(AppOnPhone app) => app.Server.Urls.First();
 
+    /// <summary>The saved user's token replaced by one the server refuses.</summary>
+    static void ExpireStoredToken(AppOnPhone app)
+    {
+        var user = app.Phone.Run(() => Preferences.Get("User", ""));
+        app.Phone.Run(() => Preferences.Set("User", user.Replace(JsonDocument.Parse(user).RootElement.GetProperty("UserToken").GetString(), "expired")));
+    }
+
     static string Row(AppOnPhone app, string protocol) =>
         app.Screen.Split('\n').SingleOrDefault(l => l.StartsWith("[Item]") && l.Contains("Protocolo: " + protocol));
 
@@ -218,8 +225,7 @@ public class MyRequestsTests
         // A history the server refuses shows the failure and leaves no loading over the page.
         app.Phone.Back();
         app.Phone.Back();
-        var user = app.Phone.Run(() => Preferences.Get("User", ""));
-        app.Phone.Run(() => Preferences.Set("User", user.Replace(JsonDocument.Parse(user).RootElement.GetProperty("UserToken").GetString(), "expired")));
+        ExpireStoredToken(app);
         app.Phone.Tap("Histórico");
         Assert.Contains("Serviço indisponivel, favor tentar mais tarde", app.Screen);
         app.Phone.Answer("ok");
@@ -346,8 +352,7 @@ public class MyRequestsTests
     public void ARefusedTokenOnTheListLogsTheUserOutToTheIntroduction()
     {
         using var app = LoggedIn();
-        var user = app.Phone.Run(() => Preferences.Get("User", ""));
-        app.Phone.Run(() => Preferences.Set("User", user.Replace(JsonDocument.Parse(user).RootElement.GetProperty("UserToken").GetString(), "expired")));
+        ExpireStoredToken(app);
 
         app.Phone.Tap("Minhas solicitações");
 

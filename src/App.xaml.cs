@@ -58,8 +58,7 @@ public partial class App : Application
         {
             // Resolved from the container so its dependencies are injected; NavigationPage allows
             // pushing later pages.
-            var login = serviceProvider.GetRequiredService<TutorialPageView>();
-            MainPage = new NavigationPage(login);
+            MainPage = new NavigationPage(serviceProvider.GetRequiredService<TutorialPageView>());
         }
         else
         {

@@ -85,8 +85,7 @@ public class CameraHelper
 
         if (StoragePermission.Equals(PermissionStatus.Granted))
         {
-           var platform = DeviceInfo.Platform;
-           if (platform.Equals(DevicePlatform.iOS))
+           if (DeviceInfo.Platform.Equals(DevicePlatform.iOS))
                await Task.Delay(100);
 
            var result  =  await FilePicker.PickAsync(new PickOptions 

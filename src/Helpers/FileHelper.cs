@@ -17,7 +17,7 @@ namespace CynoTo.Helpers
         /// </summary>
         public static string GetFileType(string extension)
         {
-            var self = new Dictionary<string, string>() {
+            var mimeTypes = new Dictionary<string, string>() {
 
                  {".mp4", "video/mp4"},
                  {".m4a", "audio/m4a"},
@@ -32,7 +32,7 @@ namespace CynoTo.Helpers
                  {".pdf","application/pdf" },
             };
 
-            return self.Where(x => x.Key == extension.ToLower()).FirstOrDefault().Value;
+            return mimeTypes.Where(x => x.Key == extension.ToLower()).FirstOrDefault().Value;
         }
 
         public static string[] GetTypesByPlatform()

@@ -22,18 +22,18 @@ namespace CynoTo.Services.Address
             var response = await client.GetAsync(string.Format(System.Globalization.CultureInfo.InvariantCulture, configuration.BaseServicesEndpoints.SearchAddressByLatLong, position.Latitude, position.Longitude));
             if (response.IsSuccessStatusCode)
             {
-                var x = Newtonsoft.Json.JsonConvert.DeserializeObject<CynoTo.Models.Address.AddressModel>(await response.Content.ReadAsStringAsync());
+                var address = Newtonsoft.Json.JsonConvert.DeserializeObject<CynoTo.Models.Address.AddressModel>(await response.Content.ReadAsStringAsync());
                 // The city match is an ordinal, case-sensitive comparison, so "Sao Paulo" or "são
                 // paulo" is rejected; a null City throws here.
-                if (x.City.Equals("São Paulo") && !string.IsNullOrEmpty(FormatHelper.GetNumbers(x.Number)))
+                if (address.City.Equals("São Paulo") && !string.IsNullOrEmpty(FormatHelper.GetNumbers(address.Number)))
                 {
-                    return x;
+                    return address;
                 }
-                else if (!x.City.Equals("São Paulo"))
+                else if (!address.City.Equals("São Paulo"))
                 {
                     throw new ExceptionHelper(response.StatusCode, string.Format(CynoTo.Strings.ErrorStrings.LocationOutsideOfCity, "São Paulo"));
                 }
-                else if (string.IsNullOrEmpty(FormatHelper.GetNumbers(x.Number)))
+                else if (string.IsNullOrEmpty(FormatHelper.GetNumbers(address.Number)))
                 {
                     throw new ExceptionHelper(response.StatusCode, CynoTo.Strings.ErrorStrings.AddressWithoutNumber);
                 }
@@ -57,12 +57,12 @@ namespace CynoTo.Services.Address
             var response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.SearchAddress, Uri.EscapeDataString(endereco)));
             if (response.IsSuccessStatusCode)
             {
-                var x = Newtonsoft.Json.JsonConvert.DeserializeObject<CynoTo.Models.Address.AddressModel>(await response.Content.ReadAsStringAsync());
-                if (x.City.Equals("São Paulo"))
+                var address = Newtonsoft.Json.JsonConvert.DeserializeObject<CynoTo.Models.Address.AddressModel>(await response.Content.ReadAsStringAsync());
+                if (address.City.Equals("São Paulo"))
                 {
-                    return x;
+                    return address;
                 }
-                else if (!x.City.Equals("São Paulo"))
+                else if (!address.City.Equals("São Paulo"))
                 {
                     throw new ExceptionHelper(response.StatusCode, string.Format(CynoTo.Strings.ErrorStrings.LocationOutsideOfCity, "São Paulo"));
                 }

@@ -39,8 +39,7 @@ namespace CynoTo.Services.User
             // out.
             if (!string.IsNullOrEmpty(token))
             {
-                var fbTokenEncrypted = token;
-                this.client.DefaultRequestHeaders.Add(HeaderValueStrings.FireBaseToken, fbTokenEncrypted);
+                this.client.DefaultRequestHeaders.Add(HeaderValueStrings.FireBaseToken, token);
             }
 
             var response = await client.GetAsync(configuration.BaseServicesEndpoints.Login);
@@ -123,7 +122,6 @@ namespace CynoTo.Services.User
         /// </summary>
         public async Task LogoutGovBr()
         {
-            var httpClient = new HttpClient();
             string redirectUriEncoded = HttpUtility.UrlEncode(configuration.BaseServicesEndpoints.AppLoginCallback);
             string ssoUrl = string.Format(configuration.BaseServicesEndpoints.LogoutGovBr, redirectUriEncoded);
             await WebAuthenticator.AuthenticateAsync(new Uri(ssoUrl), new Uri(configuration.BaseServicesEndpoints.AppLoginCallback));

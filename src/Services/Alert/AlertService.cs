@@ -40,9 +40,8 @@ public class AlertService : BaseService, IAlertService
                 return new AlertResponseModel { ShowAlert = false, AlertMessage = string.Empty };
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            _ = ex;
             return new AlertResponseModel { ShowAlert = false, AlertMessage = string.Empty };
         }
     }

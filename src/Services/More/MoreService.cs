@@ -22,9 +22,7 @@ namespace CynoTo.Services.More
 
         public async Task<List<ChannelModel>> GetOthers()
         {
-            // string.Format is called without arguments here, so the endpoint is used as is; any
-            // braces in it would make the call throw.
-            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.MoreOtherChannels));
+            HttpResponseMessage response = await client.GetAsync(configuration.BaseServicesEndpoints.MoreOtherChannels);
             
             if (response.IsSuccessStatusCode)
             {
@@ -42,7 +40,7 @@ namespace CynoTo.Services.More
         /// </summary>
         public async Task<string> GetPolicy()
         {
-            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.MorePolicy));
+            HttpResponseMessage response = await client.GetAsync(configuration.BaseServicesEndpoints.MorePolicy);
             
             if (response.IsSuccessStatusCode)
             {
@@ -59,7 +57,7 @@ namespace CynoTo.Services.More
         /// </summary>
         public async Task<string> GetDescomplica()
         {
-            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.MoreDescomnplica));
+            HttpResponseMessage response = await client.GetAsync(configuration.BaseServicesEndpoints.MoreDescomnplica);
             if (response.IsSuccessStatusCode)
             {
                 return await response.Content.ReadAsStringAsync();
@@ -75,7 +73,7 @@ namespace CynoTo.Services.More
         /// </summary>
         public async Task<List<QnaModel>> GetQna()
         {
-            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.MoreQna));
+            HttpResponseMessage response = await client.GetAsync(configuration.BaseServicesEndpoints.MoreQna);
             
             if (response.IsSuccessStatusCode)
             {
@@ -93,7 +91,7 @@ namespace CynoTo.Services.More
         /// </summary>
         public async Task<List<SquareChannelsModel>> GetSquare()
         {
-            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.MoreSquareChannels));
+            HttpResponseMessage response = await client.GetAsync(configuration.BaseServicesEndpoints.MoreSquareChannels);
             
             if (response.IsSuccessStatusCode)
             {
@@ -112,7 +110,7 @@ namespace CynoTo.Services.More
         /// </summary>
         public async Task<string> GetTerms()
         {
-            HttpResponseMessage response = await client.GetAsync(string.Format(configuration.BaseServicesEndpoints.MoreTermsOfService));
+            HttpResponseMessage response = await client.GetAsync(configuration.BaseServicesEndpoints.MoreTermsOfService);
             
             if (response.IsSuccessStatusCode)
             {

@@ -35,21 +35,18 @@ namespace CynoTo.HybridControls
                         // Call the base implementation only if we are not in a state of disposal
                         base.OnHandlerChanged();
                     }
-                    catch (NullReferenceException ex)
+                    catch (NullReferenceException)
                     {
-                        _ = ex;
                         // Ignore NullReferenceException
                     }
                 }
             }
-            catch (NullReferenceException ex)
+            catch (NullReferenceException)
             {
-                _ = ex;
                 // Ignore NullReferenceException
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                _ = ex;
                 // Ignore other exceptions
             }
         }
@@ -65,9 +62,8 @@ namespace CynoTo.HybridControls
             {
                 return Handler?.PlatformView;
             }
-            catch (NullReferenceException ex)
+            catch (NullReferenceException)
             {
-                _ = ex;
                 return null;
             }
         }
@@ -85,9 +81,8 @@ namespace CynoTo.HybridControls
             {
                 return await base.EvaluateJavaScriptAsync(script);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                _ = ex;
                 return null;
             }
         }
@@ -99,9 +94,8 @@ namespace CynoTo.HybridControls
                 // Mark as disposed to avoid further operations on the HybridWebView
                 _isDisposed = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                _ = ex;
                 // Ignore any cleanup exceptions
             }
         }
@@ -113,9 +107,8 @@ namespace CynoTo.HybridControls
                 // Reset the _isDisposed flag
                 _isDisposed = false;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                _ = ex;
                 // Ignore any cleanup exceptions
             }
         }

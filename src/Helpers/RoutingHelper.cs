@@ -1,4 +1,3 @@
-using CynoTo.Models.More;
 using CynoTo.View.Home;
 using CynoTo.View.Login;
 using CynoTo.View.More;

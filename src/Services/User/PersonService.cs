@@ -101,7 +101,7 @@ namespace CynoTo.Services.User
         /// Posts the conflict data and returns true; it never returns false, because every failure
         /// throws instead.
         /// </summary>
-        public async Task<bool> ResolveConflictUserIdCarioca(CynoTo.User.Models.ResolveConflictModel user)
+        public async Task<bool> ResolveConflictUserIdCarioca(ResolveConflictModel user)
         {
             // This replaces any Authorization value added to the shared client's default headers
             // before.

@@ -1,4 +1,4 @@
-namespace CynoTo.User.Models
+namespace CynoTo.Models.User
 {
     /// <summary>
     /// Request body for settling an account conflict. Property names are kept in lower camel case

@@ -1,6 +1,6 @@
 using CynoTo.ViewModel.More;
 
-namespace CynoTo.Models.More;
+namespace CynoTo.View.More;
 
 public partial class OthersChannelsView : ContentPage
 {

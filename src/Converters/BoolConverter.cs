@@ -3,7 +3,7 @@ using System.Globalization;
 namespace CynoTo.Converters
 {
     /// <summary>
-    /// Passes a bool through unchanged (App.xaml key "BoolConverter").
+    /// Passes a bool through unchanged (Styles.xaml key "BoolConverter").
     /// </summary>
     public class BoolConverter : IValueConverter
     {

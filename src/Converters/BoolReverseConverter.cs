@@ -3,7 +3,7 @@ using System.Globalization;
 namespace CynoTo.Converters
 {
     /// <summary>
-    /// Negates a bool (App.xaml key "BoolReverseConverter").
+    /// Negates a bool (Styles.xaml key "BoolReverseConverter").
     /// </summary>
     public class BoolReverseConverter : IValueConverter
     {

@@ -15,7 +15,7 @@ public partial class DescomplicaPageView : ContentPage
 
     protected async override void OnAppearing()
     {
-        await viewModel.GetPolicy();
+        await viewModel.GetDescomplica();
 
         base.OnAppearing();
     }

@@ -16,12 +16,12 @@ namespace CynoTo.ViewModels.More
     public partial class DescomplicaViewModel : BaseViewModel
     {
         [ObservableProperty]
-        string policy;
+        string descomplica;
 
         public Command GoBackCommand { get; set; }
 
         /// <summary>
-        /// The policy is not loaded here; GetPolicy must be called separately to fill Policy.
+        /// The page is not loaded here; GetDescomplica must be called separately to fill Descomplica.
         /// </summary>
         public DescomplicaViewModel(IConnectivity connectivity, IConfiguration configuration) : base (connectivity, configuration)
         {
@@ -31,7 +31,7 @@ namespace CynoTo.ViewModels.More
             });
         }
 
-        public async Task GetPolicy()
+        public async Task GetDescomplica()
         {
 			// The service is built from the appConfiguration of the base view model.
 			MoreService moreService = new(appConfiguration);
@@ -40,11 +40,11 @@ namespace CynoTo.ViewModels.More
 
 			try
 			{
-				Policy = await moreService.GetDescomplica();
+				Descomplica = await moreService.GetDescomplica();
 			}
 			catch (Exception ex)
 			{
-				// On failure the message is shown and Policy keeps its previous value.
+				// On failure the message is shown and Descomplica keeps its previous value.
 				await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, ex.Message, AlertStrings.DisplayOkButton);
 				return;
 			}

@@ -13,9 +13,9 @@ public partial class RequestMapProximityPopupViewModel : ObservableObject
 
     public RequestMapProximityPopupView view;
 
-    public RequestMapProximityPopupViewModel(ProximityRequestModel address, RequestModel requestModel)
+    public RequestMapProximityPopupViewModel(ProximityRequestModel request, RequestModel requestModel)
     {
-        request = address;
+        this.request = request;
         this.requestModel = requestModel;
     }
 

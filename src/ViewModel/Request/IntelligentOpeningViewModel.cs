@@ -220,8 +220,8 @@ public partial class IntelligentOpeningViewModel : BaseViewModel
             RequestModel.LocalAttachmentList = new List<string>();
             RequestModel.LocalAttachmentList.Add(filepath);
         }
-        var obj = JsonConvert.DeserializeObject<UserModel>(Preferences.Get(PreferenceStrings.User, ""));
-        RequestModel.IdUser = obj.IdUser;
+        var user = JsonConvert.DeserializeObject<UserModel>(Preferences.Get(PreferenceStrings.User, ""));
+        RequestModel.IdUser = user.IdUser;
         RequestModel.Description = description;
         RequestModel.IsAllowAnnonymous = resp.Anonymous;
         RequestModel.HasDynamicForm = resp.HasDynamicForm;

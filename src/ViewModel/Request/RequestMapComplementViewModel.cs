@@ -105,9 +105,8 @@ public partial class RequestMapComplementViewModel : BaseViewModel
         var popUp = new RequestMapProximityPopupView((s as PinModel).Request, RequestModel);
         var result = await view.ShowPopupAsync(popUp);
 
-        if (result is bool)
+        if (result is bool save)
         {
-            var save = (bool)result;
             if (save)
             {
                 using (UserDialogs.Instance.Loading(GeneralStrings.Loading))

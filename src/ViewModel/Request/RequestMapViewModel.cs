@@ -50,8 +50,7 @@ namespace CynoTo.ViewModel.Request
         public void StartMap(Microsoft.Maui.Controls.Maps.Map map)
         {
             this.map = map;
-            var defaultLocation = LocationHelper.GetDefaultLocation();
-            var mapSpan = new MapSpan(defaultLocation, 0.01, 0.01);
+            var mapSpan = new MapSpan(LocationHelper.GetDefaultLocation(), 0.01, 0.01);
             map.MoveToRegion(mapSpan);
         }
 
@@ -138,7 +137,7 @@ namespace CynoTo.ViewModel.Request
             var popup = new RequestMapAddressPopupView(connectivity, appConfiguration, Model ?? new AddressModel());
             string result = await view.ShowPopupAsync(popup) as string;
             // A dismissed or empty search does nothing and leaves the current Model as it is.
-            if (result != null && !string.IsNullOrEmpty(result))
+            if (!string.IsNullOrEmpty(result))
             {
                 await GetByAddress(result);
             }
@@ -243,9 +242,8 @@ namespace CynoTo.ViewModel.Request
             object result = await view.ShowPopupAsync(popup);
             // Only an explicit bool answer counts; a dismissed popup returns something else and
             // nothing happens.
-            if (result is bool)
+            if (result is bool resultado)
             {
-                bool resultado = (bool)result;
                 if (resultado)
                 {
                     // The confirmed address is written into the shared RequestModel before
@@ -254,11 +252,11 @@ namespace CynoTo.ViewModel.Request
                     // NoDetail requests skip the form and go straight to saving.
                     if (RequestModel.NoDetail)
                     {
-                        await ShellNavigationHelper.GoTo($"{nameof(SaveRequestView)}", new Dictionary<string, object> { { "RequestModel", RequestModel } });
+                        await ShellNavigationHelper.GoTo(nameof(SaveRequestView), new Dictionary<string, object> { { "RequestModel", RequestModel } });
                     }
                     else
                     {
-                        await ShellNavigationHelper.GoTo($"{nameof(RequestBaseFormView)}", new Dictionary<string, object> { { "RequestModel", RequestModel } });
+                        await ShellNavigationHelper.GoTo(nameof(RequestBaseFormView), new Dictionary<string, object> { { "RequestModel", RequestModel } });
                     }
                 }
             }

@@ -112,7 +112,7 @@ namespace CynoTo.ViewModel.Request
             int result = await requestSaveService.SaveRequest(RequestModel);
 
             // Show result
-            ProtocolText = $"{result.ToString()}";
+            ProtocolText = result.ToString();
         }
 
         [RelayCommand]

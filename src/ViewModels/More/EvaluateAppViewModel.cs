@@ -311,7 +311,7 @@ namespace CynoTo.ViewModels.More
 
             // Reads the signed-in user from the "User" preference; with none stored, the survey is
             // sent with user id 0.
-            var user = JsonConvert.DeserializeObject<UserModel>(Preferences.Get("User", ""));
+            var user = JsonConvert.DeserializeObject<UserModel>(Preferences.Get(PreferenceStrings.User, ""));
 
             Model.idUser = user?.IdUser ?? 0;
             // The platform is sent lowercased, for example "android" or "ios".

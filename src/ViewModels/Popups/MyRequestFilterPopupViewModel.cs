@@ -115,7 +115,7 @@ namespace CynoTo.ViewModels.Popups
             set { base.SetProperty(ref selectedYear, value); }
         }
 
-        CynoTo.Views.Popups.MyRequestFilterPopup view;
+        MyRequestFilterPopup view;
 
         public MyRequestFilterPopupViewModel (MyRequestFilterPopup view)
         {

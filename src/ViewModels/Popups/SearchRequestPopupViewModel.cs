@@ -13,7 +13,7 @@ namespace CynoTo.ViewModels.Popups
 {
     public partial class SearchRequestPopupViewModel : ObservableObject
     {
-        private Models.Configuration.ConfigurationModel AppConfiguration;
+        private ConfigurationModel AppConfiguration;
 
         IConnectivity connectivity;
         IConfiguration configuration;

@@ -11,10 +11,7 @@ namespace CynoTo.ViewModels.Request
 {
     public partial class AnnexRequestViewModel : BaseViewModel, IQueryAttributable
     {
-        /// <summary>
-        /// Hides the base GoBackCommand so this screen goes back through Shell navigation.
-        /// </summary>
-        public new Command GoBackCommand { get; set; }
+        public Command GoBackCommand { get; set; }
         public Command SelectedRequestCommand { get; set; }
         [ObservableProperty]
         private ImageSource urlImage;

@@ -16,12 +16,12 @@ using CynoTo.View.Request;
 
 namespace CynoTo.ViewModels.Request
 {
+    /// <summary>
+    /// Unlike AnnexRequestViewModel, this page adds written complements with photos and sends
+    /// them to the server.
+    /// </summary>
     public partial class ComplementRequestViewModel : BaseViewModel, IQueryAttributable
     {
-        /// <summary>
-        /// Unlike AnnexRequestViewModel, this page adds written complements with photos and sends
-        /// them to the server.
-        /// </summary>
         public Command ComplementRequestCommand { get; set; }
         public Command AddPicture { get; set; }
 
@@ -91,16 +91,14 @@ namespace CynoTo.ViewModels.Request
                 using (UserDialogs.Instance.Loading(GeneralStrings.Loading))
                 {
                     IsBusy = true;
-                    SelectMediaPopup popose = new SelectMediaPopup();
-                    var result = await view.ShowPopupAsync(popose);
+                    var result = await view.ShowPopupAsync(new SelectMediaPopup());
                     // A closed popup gives null, turned into 0, which matches no case and leaves
                     // everything unchanged.
                     var optSelected = result ?? 0;
 
-                    if (optSelected is int)
+                    if (optSelected is int option)
                     {
-                        int x = (int)optSelected;
-                        switch (x)
+                        switch (option)
                         {
                             // 1 takes a photo with the camera and 2 picks one from the gallery; an
                             // empty path means the user cancelled, so nothing is added. A new photo

@@ -104,9 +104,7 @@ public partial class HistoricDetailsViewModel : BaseViewModel
             // than item by item.
             this.Model = movModel;
 
-            var attachmentsRequestList = await service.GetRequestAttachments(this.IdRequest);
-
-            this.AttachmentsList = new ObservableCollection<string>(attachmentsRequestList);
+            this.AttachmentsList = new ObservableCollection<string>(await service.GetRequestAttachments(this.IdRequest));
 
             // The label list is recreated on every load, so repeated loads never append duplicate
             // labels.

@@ -67,9 +67,7 @@ public partial class RequestCancelViewModel : BaseViewModel, IQueryAttributable
 
             // Reasons are replaced as a whole list, since the property is a List and not an
             // observable collection.
-            var reasonsApi = await service.GetReasons();
-
-            this.Reasons = reasonsApi;
+            this.Reasons = await service.GetReasons();
         }
         catch (ExceptionHelper ex)
         {

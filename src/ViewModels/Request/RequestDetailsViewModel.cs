@@ -112,8 +112,7 @@ public partial class RequestDetailsViewModel : BaseViewModel, IQueryAttributable
         {
             RequestDetailsService requestDetailsService = new(appConfiguration);
             requestDetailsService.AddUserHeaders();
-            var model = await requestDetailsService.GetRequestDetails(IdRequest, (user != null) ? user.IdUser : 0);           
-            RequestDetailsModel = model;
+            RequestDetailsModel = await requestDetailsService.GetRequestDetails(IdRequest, (user != null) ? user.IdUser : 0);
             switch (requestDetailsModel.steps)
             {
                 case 1:

@@ -38,7 +38,7 @@ namespace CynoTo.ViewModels.Request
             try
             {
                 // If no user is stored, the default empty string makes userInfo null, and the CPF
-                // access on line 51 then throws into the catch below.
+                // access in the GetRequestDynamicForm call below then throws into the catch.
                 var userInfo = JsonConvert.DeserializeObject<UserModel>(Preferences.Get(PreferenceStrings.User, ""));
                 var requestService = new RequestFormService(appConfiguration);
                 requestService.AddUserHeaders();
@@ -84,17 +84,17 @@ namespace CynoTo.ViewModels.Request
             await WebView.InvokeJsMethodAsync("CallForm");
         }
         
-        public async Task HandleCallback(string obj)
+        public async Task HandleCallback(string formResult)
         {
             // An empty result shows an error and keeps the user on the form.
-            if (string.IsNullOrEmpty(obj))
+            if (string.IsNullOrEmpty(formResult))
             {
                 await AlertHelper.DisplayAlert(AlertStrings.GeneralErrorTitle, ErrorStrings.GeneralServiceError, AlertStrings.DisplayOkButton);
                 return;
             }
 
             IsBusy = true;
-            RequestModel.RequestFormUrlResult = obj;
+            RequestModel.RequestFormUrlResult = formResult;
             // Navigation is posted to the main thread because this callback can arrive from the
             // web view off the UI thread. IsBusy is reset once the navigation returns.
             MainThread.BeginInvokeOnMainThread(async () =>

@@ -195,9 +195,8 @@ namespace CynoTo.ViewModels.Requests
                         FilterImage = ImageHelper.GetImageSourceFromFile("filter.png");
                         isFiltered = false;
                     }
-                    if (result is int)
+                    if (result is int idRequest)
                     {
-                        int idRequest = (int)result;
                         if (idRequest > 0)
                         {
                             // pagina de detalhes
@@ -211,14 +210,13 @@ namespace CynoTo.ViewModels.Requests
                             }
                         }
                     }
-                    else if (result is string)
+                    else if (result is string filterResult)
                     {
-                        string filterResult = result as string;
                         if (!string.IsNullOrEmpty(filterResult))
                         {
                             pageNumber = 1;
                             Model.Clear();
-                            filter = (string)filterResult;
+                            filter = filterResult;
                             await LoadData();
                             isFiltered = true;
                             FilterImage = ImageHelper.GetImageSourceFromFile("close.png");

@@ -27,12 +27,12 @@ namespace CynoTo.ViewModel.More
 
         #region ViewModel
 
+        public OthersChannelsViewModel(IConnectivity connectivity, IConfiguration configuration) : base(connectivity, configuration) { }
+
         /// <summary>
         /// Fetches the other channels and replaces Model with a new collection. Any failure shows
         /// its exception message in an alert instead of reaching the caller.
         /// </summary>
-        public OthersChannelsViewModel(IConnectivity connectivity, IConfiguration configuration) : base(connectivity, configuration) { }
-
         public async Task LoadData()
         {
             using (Controls.UserDialogs.Maui.UserDialogs.Instance.Loading(GeneralStrings.Loading))

@@ -27,12 +27,12 @@ namespace CynoTo.ViewModel.More
 
         #region ViewModel
 
+        public QnaViewModel(IConnectivity connectivity, IConfiguration configuration) : base (connectivity, configuration) { }
+
         /// <summary>
         /// Loads the questions and sets both Model and ModelBackup. On failure the message is shown
         /// in an alert and both lists stay as they were.
         /// </summary>
-        public QnaViewModel(IConnectivity connectivity, IConfiguration configuration) : base (connectivity, configuration) { }
-
         public async Task LoadData()
         {
             using (Controls.UserDialogs.Maui.UserDialogs.Instance.Loading(GeneralStrings.Loading))

@@ -26,12 +26,12 @@ namespace CynoTo.ViewModel.More
 
         #region ViewModel
 
+        public SquaresChannelsViewModel(IConnectivity connectivity, IConfiguration configuration) : base(connectivity, configuration) { }
+
         /// <summary>
         /// Same flow as the other channel lists. It replaces Model with the square channels, or
         /// shows the exception message in an alert on failure.
         /// </summary>
-        public SquaresChannelsViewModel(IConnectivity connectivity, IConfiguration configuration) : base(connectivity, configuration) { }
-
         public async Task LoadData()
         {
             using (Controls.UserDialogs.Maui.UserDialogs.Instance.Loading(GeneralStrings.Loading))
